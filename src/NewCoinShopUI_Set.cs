@@ -1,6 +1,6 @@
 using UnityEngine;
-using StringInfo_GARNEREL;
-using CoinShopInfo;
+using static StringInfo_GARNEREL;
+using static CoinShopInfo;
 using System.Xml.Serialization;
 public class NewCoinShopUI_Set : MonoBehaviour {
 

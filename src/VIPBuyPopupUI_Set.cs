@@ -1,6 +1,6 @@
 using UnityEngine;
-using StringInfo_GARNEREL;
-using CoinShopInfo;
+using static StringInfo_GARNEREL;
+using static CoinShopInfo;
 public class VIPBuyPopupUI_Set : MonoBehaviour {
 
 	public UILabel InfoLabel;
@@ -31,6 +31,7 @@ public class VIPBuyPopupUI_Set : MonoBehaviour {
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 				
+		GameData_GARNEREL.Instance.VIPBuyCheck = true;
 		int	vipCash = CoinShopData.Find (item => item.Idx == "71001").Cash;
 
 		if(currentActivity != null){

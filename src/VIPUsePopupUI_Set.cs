@@ -1,5 +1,5 @@
 using UnityEngine;
-using StringInfo_GARNEREL;
+using static StringInfo_GARNEREL;
 
 public class VIPUsePopupUI_Set : MonoBehaviour {
 

@@ -1,0 +1,120 @@
+using UnityEngine;
+using static Build;
+
+public static partial class Scenes
+{
+	/// <summary>The coin shop, its rows under "CoinListCamera", and the VIP popups.</summary>
+	static GameObject CoinShop(GameObject parent, UIManager_GARNEREL ui)
+	{
+		NewCoinShopUI_Set shop = Go("NewCoinShop", parent, false).AddComponent<NewCoinShopUI_Set>();
+		Button("CoinShopBackButton", shop.gameObject, shop.gameObject);
+		Button("VIPButton", shop.gameObject, shop.gameObject);
+		shop.BuyPopup = Go("BuyPopup", shop.gameObject, false);
+		Button("BuyYesButton", shop.BuyPopup, shop.gameObject);
+		Button("CoinBuyBackButton", shop.BuyPopup, shop.gameObject);
+		shop.BuyPopupCoinLabel = Label("BuyPopupCoinLabel", shop.BuyPopup, "");
+		shop.BuyPopupCoastLabel = Label("BuyPopupCoastLabel", shop.BuyPopup, "");
+		shop.BuyPopupInfoLabel = Label("BuyPopupInfoLabel", shop.BuyPopup, "");
+		shop.VIPBuyPopup = Make<VIPBuyPopupUI_Set>("VIPBuyPopup", parent, false).gameObject;
+		shop.VIPUsePopup = Make<VIPUsePopupUI_Set>("VIPUsePopup", parent, false).gameObject;
+		foreach (GameObject vip in new[] { shop.VIPBuyPopup, shop.VIPUsePopup })
+			foreach (string b in new[] { "YesButton", "NoButton" }) Button(b, vip, vip);
+		shop.pushPopup = Go("pushPopup", shop.gameObject, false);
+		shop.pushLabel = Label("pushLabel", shop.pushPopup, "");
+		Button("CoinShopBackButton", shop.pushPopup, shop.gameObject);
+
+		GameObject list = Go("CoinShopList", parent, false);
+		list.AddComponent<UIAnchor>();
+		ListCamera("CoinListCamera", list);
+		GameObject table = Go("CoinTable", Go("CoinList", list));
+		Table(table, 0.5f, 1);
+		GameObject row = Go("CoinItem");
+		row.AddComponent<BoxCollider>();
+		row.AddComponent<UIDragCamera>();
+		Wire(row.AddComponent<CoinListItem_Set>());
+		Button("1Button", row, row);
+		table.AddComponent<CoinListMake>().ListItem = Prefab("Host/CoinItem", row);
+		shop.CoinShopList = list;
+		ui.CoinShopList = list;
+		Wire(shop);
+		return shop.gameObject;
+	}
+
+	/// <summary>A row of the gun or character list: its button, labels and sprites.</summary>
+	static GameObject ShopRow<T>(string name, string button) where T : Component, new()
+	{
+		GameObject row = Go(name);
+		GameObject b = Go(button, row);
+		b.AddComponent<ButtonManager_GARNEREL>();
+		b.AddComponent<UIDragCamera>();
+		Wire(row.AddComponent<T>());
+		return Prefab("Host/" + name, row);
+	}
+
+	static GameObject GunShop(GameObject parent, GameObject lobby)
+	{
+		GunChangeUI_set shop = Make<GunChangeUI_set>("GunShop", parent, false);
+		Button("GunShopBackButton", shop.gameObject, lobby);
+		ListCamera("GunListCamera", shop.gameObject);
+		GameObject table = Go("GunTable", shop.gameObject);
+		Table(table, 0.6f, 1);
+		table.AddComponent<GunList_Set>().ListItem = ShopRow<GunListItem_Set>("GunItem", "GunButton");
+		return shop.gameObject;
+	}
+
+	static GameObject CharacterShop(GameObject parent, GameObject lobby)
+	{
+		CharacterShopUI_Set shop = Make<CharacterShopUI_Set>("CharacterShop", parent, false);
+		Button("CharacterShopBackButton", shop.gameObject, lobby);
+		ListCamera("CharacterListCamera", shop.gameObject);
+		GameObject table = Go("CharacterTable", shop.gameObject);
+		Table(table, 0.6f, 1);
+		table.AddComponent<CharacterList_Set>().ListItem = ShopRow<CharacterListItem_Set>("CharacterItem", "CharacterButton");
+		return shop.gameObject;
+	}
+
+	/// <summary>The fish book ("NewBook", cells under "BookListCamera2") and the older list ("BookListCamera1").</summary>
+	static void Book(GameObject parent, UIManager_GARNEREL ui)
+	{
+		NewBookUI_Set book = Make<NewBookUI_Set>("NewBook", parent, false);
+		Button("BookBackButton", book.gameObject, ui.gameObject);
+		Button("OldBookButton", book.gameObject, ui.gameObject);
+		GameObject cam = ListCamera("BookListCamera2", book.gameObject);
+		GameObject anchor = Go("NewBookAnchor", book.gameObject);
+		anchor.AddComponent<UIAnchor>();
+		GameObject table = Go("BookTable1", Go("BookList_New", anchor));
+		Table(table, 0.3f, 4);
+		GameObject cell = Go("BookCell");
+		cell.AddComponent<UIDragCamera>();
+		cell.AddComponent<ButtonManager_GARNEREL>();
+		NewBookListItem_Set item = cell.AddComponent<NewBookListItem_Set>();
+		item.SelectBox = Sprite("SelectBox", cell, "book_select");
+		Wire(item);
+		item.body1.SetActive(true);
+		NewBookListMake make = table.AddComponent<NewBookListMake>();
+		make.ListItem = Prefab("Host/BookCell", cell);
+		make.ListCamera = cam;
+		ScrollBar_GARNEREL bar = book.gameObject.AddComponent<ScrollBar_GARNEREL>();
+		bar.verticalScroll = Go("BookScroll", book.gameObject).AddComponent<UIScrollBar>();
+		bar.Target = table.GetComponent<UIPanel>();
+		bar.viewCam = cam.GetComponent<Camera>();
+		bar.ScreenItemNum = 32;
+		ui.Menus[UIManager_GARNEREL.BOOK] = book.gameObject;
+
+		BookUI_Set old = Make<BookUI_Set>("OldBook", parent, false);
+		Button("OldBookBackButton", old.gameObject, ui.gameObject);
+		GameObject oldCam = ListCamera("BookListCamera1", old.gameObject);
+		GameObject oldAnchor = Go("BookAnchor", old.gameObject);
+		oldAnchor.AddComponent<UIAnchor>();
+		GameObject oldTable = Go("BookTable", Go("BookList", oldAnchor));
+		Table(oldTable, 0.5f, 1);
+		GameObject row = Go("BookItem");
+		row.AddComponent<UIDragCamera>();
+		Wire(row.AddComponent<BookListItem_Set>());
+		foreach (string body in new[] { "body1", "body2", "body3" }) row.transform.Find(body).gameObject.SetActive(true);
+		Book1List_Set list = oldTable.AddComponent<Book1List_Set>();
+		list.ListItem = Prefab("Host/BookItem", row);
+		list.ListCamera = oldCam;
+		ui.Menus[UIManager_GARNEREL.OLDBOOK] = old.gameObject;
+	}
+}
