@@ -34,8 +34,10 @@ public static class GameHost
 		for (int i = 0; i < frames && !Quit; i++) Frame();
 	}
 
+	/// <summary>One frame; an answer on its way from the server is awaited first, as on a fast network.</summary>
 	public static void Frame()
 	{
+		for (int i = 0; i < 1000 && SJNetPrc.Instance.isWait; i++) System.Threading.Thread.Sleep(1);
 		PlayerLoop.Frame();
 		if (PlayerLoop.PendingLevel != null) Load(PlayerLoop.PendingLevel);
 		if (PlayerLoop.QuitRequested) Quit = true;
@@ -93,6 +95,7 @@ public static class GameHost
 			case "quit": Quit = true; break;
 			default: Debug.Output("unknown command: " + a[0]); break;
 		}
+		if (PlayerLoop.QuitRequested) Quit = true;
 	}
 
 	static GameObject Find(string name)

@@ -40,7 +40,11 @@ public static partial class Scenes
 			stage.transform.localPosition = new Vector3(n % 2 == 0 ? 0.8f : -0.8f, n * 1.2f, 0);
 			GameObject number = Go("StageNumber", stage);
 			for (int i = 0; i < 5; i++) Sprite("number" + i, number);
-			StageUI_Set set = Wire(stage.AddComponent<StageUI_Set>());
+			StageUI_Set set = stage.AddComponent<StageUI_Set>();
+			set.FlagSprite = Sprite("FlagSprite", stage, "stage_flag");
+			set.ClearSprite = Sprite("ClearSprite", stage, "stage_clear");
+			set.NonClearSprite = Sprite("NonClearSprite", stage, "stage_lock");
+			Wire(set);
 			set.nextStage = stages[n + 1 < stages.Length ? n + 1 : n] ?? stage;
 			iTweenPath path = stage.AddComponent<iTweenPath>();
 			path.pathName = stage.name;
@@ -50,7 +54,9 @@ public static partial class Scenes
 			for (int i = 1; i <= 2; i++)
 			{
 				GameObject arrow = Go("Arrow" + n.ToString("000") + "_" + i, map, true, n % 2 == 0 ? 0.8f - 0.55f * i : -0.8f + 0.55f * i, n * 1.2f + 0.4f * i);
-				Wire(arrow.AddComponent<ArrowUI_Set>());
+				ArrowUI_Set set2 = arrow.AddComponent<ArrowUI_Set>();
+				set2.Arrow1 = Sprite("Arrow1", arrow, "arrow_on");
+				set2.Arrow2 = Sprite("Arrow2", arrow, "arrow_off");
 			}
 		}
 		ui.Player = Go("Player", map);
@@ -58,7 +64,7 @@ public static partial class Scenes
 		for (int c = 0; c < ui.ChapterClouds.Length; c++)
 		{
 			ui.ChapterClouds[c] = Go("Chapter" + (c + 1) + "Cloud", map, true, 0, (c * 5 + 3) * 1.2f);
-			Go("Cloud", ui.ChapterClouds[c]).AddComponent<CloudAnimation>();
+			Sprite("Cloud", ui.ChapterClouds[c], "cloud").gameObject.AddComponent<CloudAnimation>();
 			ui.ChapterLabels[c] = Label("Chapter" + (c + 1) + "Label", map, "");
 			ui.ChapterLabels[c].transform.localPosition = new Vector3(0, (c * 5 + 1) * 1.2f, 0);
 		}
@@ -72,6 +78,11 @@ public static partial class Scenes
 		language.OptionLabel = Label("OptionLabel", GameObject.Find("OptionButton"), "");
 		language.MailLabel = Label("MailLabel", GameObject.Find("MailButton"), "");
 		language.PKCLabel = Label("PKCLabel", GameObject.Find("PKCButton"), "");
+		ui.CoinShopLabel = language.CoinShopLabel;
+		ui.FishListLabel = language.FishListLabel;
+		ui.OptionLabel = language.OptionLabel;
+		ui.MailLabel = language.MailLabel;
+		ui.PKCLabel = language.PKCLabel;
 
 		// 팝업
 		ui.PushPopup = Go("PushPopup", popups, false);

@@ -28,6 +28,9 @@ public class SJNetPrc
 	public static string ServerHost = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "localhost";
 	public static int ServerPort = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "7001");
 
+	/// <summary>
+	/// A request was sent and its answer has not come in yet.
+	/// </summary>
 	public bool isWait;
 	public object m_SyncPacket = new object();
 	public List<SJNetBuffPrc> m_RecvPacket = new List<SJNetBuffPrc>();
@@ -78,10 +81,12 @@ public class SJNetPrc
 			return;
 		try
 		{
+			isWait = true;
 			m_Client.GetStream().Write(m_SendStream.GetBuffer(), 0, size);
 		}
 		catch (Exception e)
 		{
+			isWait = false;
 			Debug.Log("SendTCPServer_Buff : " + e.Message);
 		}
 	}
@@ -105,6 +110,7 @@ public class SJNetPrc
 		{
 			// The connection closed before a whole answer came; NetState's wait runs out.
 		}
+		isWait = false;
 	}
 
 	static byte[] ReadFull(NetworkStream stream, int size)

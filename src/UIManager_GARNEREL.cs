@@ -57,6 +57,11 @@ public class UIManager_GARNEREL : MonoBehaviour
 	public int StagesPerChapter = 5;
 
 	public UILabel CoinLabel;
+	public UILabel CoinShopLabel;
+	public UILabel FishListLabel;
+	public UILabel OptionLabel;
+	public UILabel MailLabel;
+	public UILabel PKCLabel;
 	public UILabel[] ChapterLabels = new UILabel[2];
 	public GameObject[] ChapterClouds = new GameObject[2];
 	public GameObject ChapterPopup;
@@ -96,6 +101,11 @@ public class UIManager_GARNEREL : MonoBehaviour
 			return;
 		data.ingamestate = false;
 		CoinLabelReMech();
+		CoinShopLabel.text = StringInfo_GARNEREL.StringInfoData.Find(item => item.id == 91003).Title;
+		FishListLabel.text = StringInfo_GARNEREL.StringInfoData.Find(item => item.id == 91005).Title;
+		OptionLabel.text = StringInfo_GARNEREL.StringInfoData.Find(item => item.id == 91006).Title;
+		MailLabel.text = StringInfo_GARNEREL.StringInfoData.Find(item => item.id == 91016).Title;
+		PKCLabel.text = StringInfo_GARNEREL.StringInfoData.Find(item => item.id == 91019).Title;
 		ChapterParse();
 		for (int i = 0; i < ChapterClouds.Length; i++)
 		{
