@@ -15,10 +15,14 @@ public static partial class Scenes
 		shop.BuyPopupCoinLabel = Label("BuyPopupCoinLabel", shop.BuyPopup, "");
 		shop.BuyPopupCoastLabel = Label("BuyPopupCoastLabel", shop.BuyPopup, "");
 		shop.BuyPopupInfoLabel = Label("BuyPopupInfoLabel", shop.BuyPopup, "");
-		shop.VIPBuyPopup = Make<VIPBuyPopupUI_Set>("VIPBuyPopup", parent, false).gameObject;
+		shop.VIPBuyPopup = Go("VIPBuyPopup", parent, false);
 		shop.VIPUsePopup = Make<VIPUsePopupUI_Set>("VIPUsePopup", parent, false).gameObject;
 		foreach (GameObject vip in new[] { shop.VIPBuyPopup, shop.VIPUsePopup })
-			foreach (string b in new[] { "YesButton", "NoButton" }) Button(b, vip, vip);
+			foreach (string b in new[] { "YesButton", "NoButton" }) Button(b, vip, vip, "Label");
+		VIPBuyPopupUI_Set buy = shop.VIPBuyPopup.AddComponent<VIPBuyPopupUI_Set>();
+		buy.YesButton = shop.VIPBuyPopup.transform.Find("YesButton/Label").GetComponent<UILabel>();
+		buy.NoButton = shop.VIPBuyPopup.transform.Find("NoButton/Label").GetComponent<UILabel>();
+		Wire(buy);
 		shop.pushPopup = Go("pushPopup", shop.gameObject, false);
 		shop.pushLabel = Label("pushLabel", shop.pushPopup, "");
 		Button("CoinShopBackButton", shop.pushPopup, shop.gameObject);

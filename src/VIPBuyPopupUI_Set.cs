@@ -31,7 +31,6 @@ public class VIPBuyPopupUI_Set : MonoBehaviour {
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 				
-		GameData_GARNEREL.Instance.VIPBuyCheck = true;
 		int	vipCash = CoinShopData.Find (item => item.Idx == "71001").Cash;
 
 		if(currentActivity != null){
@@ -44,6 +43,7 @@ public class VIPBuyPopupUI_Set : MonoBehaviour {
 		resultSt = result.Split(',');
 		string transaction_id = resultSt[0];
 		string product_id = resultSt[1];
+		GameData_GARNEREL.Instance.VIPBuyCheck = true;
 
 		Net.SendWebCash(product_id, transaction_id);
 	}
