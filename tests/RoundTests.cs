@@ -1,0 +1,158 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RoundTests
+{
+	static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+	/// <summary>From the lobby through the mission info, the game-ready popup and RodPush into the round.</summary>
+	public static void EnterStage(Play play, int stage = 1)
+	{
+		play.Do("click AttendBackButton", "click Stage" + stage.ToString("000"), "wait 0.1", "click GameReadyButton", "wait 0.1", "click StartButton", "click RodPush/NoButton");
+		Assert.True(play.Until(() => PlayerLoop.LoadedLevel == "GameBase", 5f));
+		play.Do("wait 0.1");
+	}
+
+	/// <summary>Picks the items, starts, and waits out the mission popup.</summary>
+	public static void StartRound(Play play, params string[] items)
+	{
+		foreach (string item in items) play.Do("click " + item);
+		play.Do("click GameStartButton", "wait 2.2");
+		Assert.False(InGameInfo.Instance.bPause);
+	}
+
+	/// <summary>Taps every fish on the screen until the round ends.</summary>
+	public static void ShootAll(Play play)
+	{
+		for (int i = 0; i < 400 && InGameManager.Instance.GetGameState() != GAMESTATE.End; i++)
+		{
+			foreach (string line in GameHost.Fish().Split('\n').Where(l => l != ""))
+			{
+				string[] w = line.Split(' ');
+				play.Do("touch down " + w[3] + " " + w[4], "touch up " + w[3] + " " + w[4]);
+			}
+			play.Do("wait 0.1");
+		}
+		Assert.Equal(GAMESTATE.End, InGameManager.Instance.GetGameState());
+	}
+
+	[Fact]
+	public void RodLevelUpTakesItsPriceAndTooFewCoinsAreRefused()
+	{
+		using (Play play = new Play())
+		{
+			play.Lobby();
+			play.Do("click AttendBackButton", "click Stage001", "wait 0.1", "click GameReadyButton", "wait 0.1");
+			Assert.Equal("Lv.1", Text("NewGameReady/RodLevelLabel"));
+			Assert.Equal("300", Text("NewGameReady/RodPayLabel"));
+			play.Do("click RodButton", "wait 0.1");
+			Assert.Equal(2, GameData_GARNEREL.Instance.myRodLevel);
+			Assert.Equal(2, play.Server.Users[0].Rod);
+			Assert.Equal(800, play.Server.Users[0].Coin);
+			Assert.Equal("800", Text("CoinLabel"));
+			Assert.Equal("Lv.2", Text("NewGameReady/RodLevelLabel"));
+
+			play.Server.Users[0].Coin = 100;
+			GameData_GARNEREL.Instance.Coin = 100;
+			play.Do("click RodButton", "wait 0.1");
+			Assert.Contains("ErrorLabel: 코인이 부족합니다.", play.Screen);
+			Assert.Equal(2, GameData_GARNEREL.Instance.myRodLevel);
+			Assert.Equal(100, play.Server.Users[0].Coin);
+			Assert.Equal(100, GameData_GARNEREL.Instance.Coin);
+		}
+	}
+
+	[Fact]
+	public void StartingAStageWithItemsTakesTheirPricesAndStartsTheRound()
+	{
+		using (Play play = new Play())
+		{
+			play.Lobby();
+			EnterStage(play);
+			Assert.Equal("1100", Text("UI Root (2D)/CoinLabel"));
+			play.Do("click ShrimpItem", "click ShrimpItem");
+			Assert.Equal("1100", Text("UI Root (2D)/CoinLabel"));
+			play.Do("click DrillItem", "click ShieldItem");
+			Assert.Equal("920", Text("UI Root (2D)/CoinLabel"));
+			play.Do("click GameStartButton", "wait 0.1");
+			Assert.Equal(920, play.Server.Users[0].Coin);
+			Assert.Null(GameObject.Find("ItemShop"));
+			Assert.Contains("MissionInfoPopup/MissionInfoLabel: 고등어를 낚으세요", play.Screen);
+			Assert.True(InGameInfo.Instance.bPause);
+			play.Do("wait 2.1");
+			Assert.False(InGameInfo.Instance.bPause);
+			Assert.Null(GameObject.Find("MissionInfoPopup"));
+			Assert.Contains("DrillButton/DrillCountSprite: [fishkill_3]", play.Screen);
+		}
+	}
+
+	[Fact]
+	public void ARoundDivesSteersHooksReelsUpAndEndsWhenTheShotFishAreGone()
+	{
+		using (Play play = new Play())
+		{
+			play.Lobby();
+			EnterStage(play);
+			StartRound(play);
+			play.Do("touch down 360 640");
+			Assert.True(InGameManager.Instance.FishingDownState());
+			play.Do("wait 0.35", "touch move 360 640", "touch move 0 640");
+			Assert.Equal(-1.5f, NeedleManager.Instance.VecNeedleTop.x);
+			play.Do("touch move 360 640", "touch move 720 640");
+			Assert.Equal(1.5f, NeedleManager.Instance.VecNeedleTop.x);
+			play.Do("touch move 453 640", "touch up 453 640");
+			Assert.Equal(0f, NeedleManager.Instance.VecNeedleTop.x, 1);
+			Assert.True(play.Until(() => InGameManager.Instance.FishingUpState(), 5f));
+			Assert.True(InGameManager.Instance.nTotalFishingCount > 0);
+			Assert.True(Camera.main.transform.position.y < 0);
+			Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 5f));
+			ShootAll(play);
+			int coins = InGameInfo.Instance.nGetCoin;
+			Assert.True(coins > 0);
+			Assert.Equal(coins, GameData_GARNEREL.Instance.Get_Coin);
+			Assert.Equal("+" + coins, Text("UI Root (2D)/GetCoinLabel"));
+			Assert.NotNull(GameObject.Find("GameResultPopup"));
+			Assert.True(Book_Info.BookData1.Sum(b => b.Catch) > 0);
+			Assert.Empty(PlayerLoop.Errors);
+		}
+	}
+
+	[Fact]
+	public void TheDrillKillsFishForTheirCoinsInsteadOfHookingThemAndUsesACharge()
+	{
+		using (Play play = new Play())
+		{
+			play.Lobby();
+			EnterStage(play);
+			StartRound(play, "DrillItem");
+			play.Do("touch down 360 640", "touch up 360 640", "send \"UI Root (2D)\" DrillStart");
+			Assert.True(InGameInfo.Instance.bDrill);
+			Assert.Equal(2, InGameInfo.Instance.nDrill);
+			Assert.Contains("DrillCountSprite: [fishkill_2]", play.Screen);
+			play.Do("wait 0.6");
+			Assert.True(InGameManager.Instance.FishingDownState());
+			Assert.Equal(0, InGameManager.Instance.nTotalFishingCount);
+			Assert.True(InGameInfo.Instance.nGetCoin >= 10);
+		}
+	}
+
+	[Fact]
+	public void TheShieldKeepsTheFirstFishTouchedFromBeingHooked()
+	{
+		using (Play play = new Play())
+		{
+			play.Lobby();
+			EnterStage(play);
+			StartRound(play, "ShieldItem");
+			Assert.Equal(1, InGameInfo.Instance.nShield);
+			// Only the fish right under the needle stays in the sea.
+			foreach (FishManager fish in GameObject.Find("Fish").GetComponentsInChildren<FishManager>())
+				if (fish.transform.position.x != -0.5f || fish.transform.position.y != -0.75f) fish.gameObject.SetActive(false);
+			play.Do("touch down 360 640", "touch up 360 640");
+			Assert.True(play.Until(() => InGameInfo.Instance.nShield == 0, 3f));
+			Assert.Equal(0, InGameManager.Instance.nTotalFishingCount);
+			Assert.True(InGameManager.Instance.FishingDownState());
+		}
+	}
+}
