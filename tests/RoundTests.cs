@@ -148,7 +148,7 @@ public class RoundTests
 			Assert.Equal(1, InGameInfo.Instance.nShield);
 			// Only the fish right under the needle stays in the sea.
 			foreach (FishManager fish in GameObject.Find("Fish").GetComponentsInChildren<FishManager>())
-				if (fish.transform.position.x != -0.5f || fish.transform.position.y != -0.75f) fish.gameObject.SetActive(false);
+				if (Mathf.Abs(fish.transform.position.x + 0.5f) > 0.1f || fish.transform.position.y != -0.75f) fish.gameObject.SetActive(false);
 			play.Do("touch down 360 640", "touch up 360 640");
 			Assert.True(play.Until(() => InGameInfo.Instance.nShield == 0, 3f));
 			Assert.Equal(0, InGameManager.Instance.nTotalFishingCount);
