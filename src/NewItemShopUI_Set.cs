@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The round's item shop. Tapping an item picks it when the coins shown suffice and takes its
-/// price from them; tapping it again gives the price back. Items: 0 shrimp, 1 super1, 2 drill,
+/// The round's item shop. Tapping an item picks it when the coins suffice and takes its price
+/// from them, as shown; tapping it again gives the price back. Items: 0 shrimp, 1 super1, 2 drill,
 /// 3 shield, 4 super2, 5 super3; one super item at a time, as Net.Send_StartItem sends one.
 /// </summary>
 public class NewItemShopUI_Set : MonoBehaviour
@@ -72,7 +72,7 @@ public class NewItemShopUI_Set : MonoBehaviour
 
 	int Coins()
 	{
-		return int.Parse(InGameUIManager.Instance.CoinLabel.text);
+		return GameData_GARNEREL.Instance.Coin;
 	}
 
 	void Pick(int num, bool pick)
@@ -80,6 +80,7 @@ public class NewItemShopUI_Set : MonoBehaviour
 		int pay = Item_Info.ItemData[ItemIndex[num]].Pay;
 		itemChecker[num] = pick;
 		CheckSprite[num].alpha = pick ? 1f : 0f;
-		InGameUIManager.Instance.CoinLabel.text = (Coins() + (pick ? -pay : pay)).ToString();
+		GameData_GARNEREL.Instance.Coin += pick ? -pay : pay;
+		InGameUIManager.Instance.CoinlabelReParse();
 	}
 }
