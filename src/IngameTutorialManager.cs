@@ -11,6 +11,8 @@ public class IngameTutorialManager : MonoBehaviour
 	public UILabel HintLabel;
 	public GameObject ResultPopup;
 
+	bool bEnd;
+
 	void Update()
 	{
 		InGameUIManager ui = InGameUIManager.Instance;
@@ -40,8 +42,14 @@ public class IngameTutorialManager : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The result popup asks once for each count it ran; the tutorial ends at the first.
+	/// </summary>
 	void tutoEnd()
 	{
+		if (bEnd)
+			return;
+		bEnd = true;
 		GameData_GARNEREL.Instance.TutorialCount += 1;
 		ResultPopup.SendMessage("tutoEnd");
 		GameObject.Find("1MissionResultUI2").SendMessage("tutoEnd");
