@@ -156,3 +156,40 @@ public class RoundTests
 		}
 	}
 }
+
+public class MissionCounterTests
+{
+	[Fact]
+	public void EachMissionTypeCountsOnlyItsTargetFishAndOnlyItsOwnKind()
+	{
+		using (Play play = new Play(server: false))
+		{
+			new XmlLoader().MissionLoad("Xml/XML_PF_kr/XML_PF_mission");
+			new XmlLoader().FishLoad("Xml/XML_PF_kr/XML_PF_fishlist");
+			FishManager target = new GameObject("a").AddComponent<FishManager>();
+			target.SetFishIndex("40001");
+			FishManager other = new GameObject("b").AddComponent<FishManager>();
+			other.SetFishIndex("40002");
+
+			GameData_GARNEREL.Instance.playStage = 1;
+			target.SetFishing(); target.SetShotKill(); target.SetDrill(); other.SetFishing();
+			Assert.Equal(1, FishsInfo.FishDic["40001"].FishingCount);
+			Assert.Equal(0, FishsInfo.FishDic["40001"].ShotCount);
+			Assert.Equal(0, FishsInfo.FishDic["40001"].DrillCount);
+			Assert.Equal(0, FishsInfo.FishDic["40002"].FishingCount);
+
+			GameData_GARNEREL.Instance.playStage = 3;
+			target.SetShotKill(); target.SetDrill();
+			Assert.Equal(1, FishsInfo.FishDic["40001"].ShotCount);
+			Assert.Equal(0, FishsInfo.FishDic["40001"].DrillCount);
+
+			GameData_GARNEREL.Instance.playStage = 5;
+			target.SetDrill(); other.SetDrill();
+			Assert.Equal(0, FishsInfo.FishDic["40001"].DrillCount);
+			Assert.Equal(1, FishsInfo.FishDic["40002"].DrillCount);
+
+			target.ClearData();
+			Assert.Equal(0, FishsInfo.FishDic["40001"].FishingCount + FishsInfo.FishDic["40001"].ShotCount);
+		}
+	}
+}
