@@ -77,7 +77,7 @@ public static class Build
 
 	/// <summary>
 	/// Fills each empty public field of the script with a child object named after it: labels,
-	/// sprites, inputs, objects (made inactive, as effects and popups start) and transforms; arrays
+	/// sprites (showing their name, as art is blank), inputs, objects (made inactive, as effects and popups start) and transforms; arrays
 	/// get one child an element ("Name0", "Name1"...), as many as they hold or as counts gives
 	/// ("Name", count pairs).
 	/// </summary>
@@ -126,6 +126,8 @@ public static class Build
 			input.label = Label("Label", go, "");
 			return input;
 		}
-		return go.AddComponent(t);
+		Component c = go.AddComponent(t);
+		if (c is UISprite) ((UISprite)c).spriteName = name;
+		return c;
 	}
 }

@@ -163,7 +163,6 @@ public static partial class Scenes
 		Button("NoNick", nick.NoNickPopup, nick.gameObject);
 		ui.NickPopup = nick.gameObject;
 		ui.Menus[UIManager_GARNEREL.NICK] = nick.gameObject;
-		ui.OptionNickLabel = option.NickLabel;
 	}
 
 	static GameObject ListCamera(string name, GameObject parent)

@@ -74,7 +74,6 @@ public class UIManager_GARNEREL : MonoBehaviour
 	public GameObject CoinShopList;
 	public GameObject MailTable;
 	public GameObject NickPopup;
-	public UILabel OptionNickLabel;
 
 	GameObject MissionInfoPopup;
 	int pendingItem = -1;

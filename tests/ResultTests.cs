@@ -9,10 +9,10 @@ public class ResultTests
 	/// <summary>Plays stage 1 to its end, shooting every fish.</summary>
 	static void PlayRound(Play play)
 	{
-		RoundTests.StartRound(play);
+		Rounds.StartRound(play);
 		play.Do("touch down 360 640", "touch up 360 640");
 		Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 10f));
-		RoundTests.ShootAll(play);
+		Rounds.ShootAll(play);
 	}
 
 	[Fact]
@@ -21,7 +21,7 @@ public class ResultTests
 		using (Play play = new Play())
 		{
 			play.Lobby();
-			RoundTests.EnterStage(play);
+			Rounds.EnterStage(play);
 			PlayRound(play);
 			int earned = GameData_GARNEREL.Instance.Get_Coin;
 			Assert.True(GameData_GARNEREL.Instance.StageClearState);
@@ -48,7 +48,7 @@ public class ResultTests
 		using (Play play = new Play())
 		{
 			play.Lobby();
-			RoundTests.EnterStage(play);
+			Rounds.EnterStage(play);
 			string[] target = StageInfo.MissionData[0].target;
 			StageInfo.MissionData[0].target = new[] { "40008" };
 			try
@@ -80,12 +80,12 @@ public class ResultTests
 		using (Play play = new Play())
 		{
 			play.Lobby();
-			RoundTests.EnterStage(play);
-			RoundTests.StartRound(play);
+			Rounds.EnterStage(play);
+			Rounds.StartRound(play);
 			play.Do("touch down 360 640", "touch up 360 640");
 			Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 10f));
 			InGameInfo.Instance.bFeverStartResult = true;
-			RoundTests.ShootAll(play);
+			Rounds.ShootAll(play);
 			int earned = GameData_GARNEREL.Instance.Get_Coin;
 			play.Do("wait 8");
 			Assert.NotNull(GameObject.Find("FeverPopup"));
@@ -117,8 +117,8 @@ public class ResultTests
 		using (Play play = new Play())
 		{
 			play.Lobby();
-			RoundTests.EnterStage(play);
-			RoundTests.StartRound(play);
+			Rounds.EnterStage(play);
+			Rounds.StartRound(play);
 			play.Do("touch down 360 640", "touch up 360 640", "click PauseButton", "wait 0.1");
 			Assert.True(InGameInfo.Instance.bPause);
 			Assert.Contains("ExitPopup2/TitleLabel: 게임을 그만둘까요?", play.Screen);

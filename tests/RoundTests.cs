@@ -2,10 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class RoundTests
+/// <summary>Steps of a round that several tests take.</summary>
+public static class Rounds
 {
-	static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
-
 	/// <summary>From the lobby through the mission info, the game-ready popup and RodPush into the round.</summary>
 	public static void EnterStage(Play play, int stage = 1)
 	{
@@ -36,6 +35,11 @@ public class RoundTests
 		}
 		Assert.Equal(GAMESTATE.End, InGameManager.Instance.GetGameState());
 	}
+}
+
+public class RoundTests
+{
+	static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void RodLevelUpTakesItsPriceAndTooFewCoinsAreRefused()
@@ -69,7 +73,7 @@ public class RoundTests
 		using (Play play = new Play())
 		{
 			play.Lobby();
-			EnterStage(play);
+			Rounds.EnterStage(play);
 			Assert.Equal("1100", Text("UI Root (2D)/CoinLabel"));
 			play.Do("click ShrimpItem", "click ShrimpItem");
 			Assert.Equal("1100", Text("UI Root (2D)/CoinLabel"));
@@ -93,8 +97,8 @@ public class RoundTests
 		using (Play play = new Play())
 		{
 			play.Lobby();
-			EnterStage(play);
-			StartRound(play);
+			Rounds.EnterStage(play);
+			Rounds.StartRound(play);
 			play.Do("touch down 360 640");
 			Assert.True(InGameManager.Instance.FishingDownState());
 			play.Do("wait 0.35", "touch move 360 640", "touch move 0 640");
@@ -107,7 +111,7 @@ public class RoundTests
 			Assert.True(InGameManager.Instance.nTotalFishingCount > 0);
 			Assert.True(Camera.main.transform.position.y < 0);
 			Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 5f));
-			ShootAll(play);
+			Rounds.ShootAll(play);
 			int coins = InGameInfo.Instance.nGetCoin;
 			Assert.True(coins > 0);
 			Assert.Equal(coins, GameData_GARNEREL.Instance.Get_Coin);
@@ -124,8 +128,8 @@ public class RoundTests
 		using (Play play = new Play())
 		{
 			play.Lobby();
-			EnterStage(play);
-			StartRound(play, "DrillItem");
+			Rounds.EnterStage(play);
+			Rounds.StartRound(play, "DrillItem");
 			play.Do("touch down 360 640", "touch up 360 640", "send \"UI Root (2D)\" DrillStart");
 			Assert.True(InGameInfo.Instance.bDrill);
 			Assert.Equal(2, InGameInfo.Instance.nDrill);
@@ -143,8 +147,8 @@ public class RoundTests
 		using (Play play = new Play())
 		{
 			play.Lobby();
-			EnterStage(play);
-			StartRound(play, "ShieldItem");
+			Rounds.EnterStage(play);
+			Rounds.StartRound(play, "ShieldItem");
 			Assert.Equal(1, InGameInfo.Instance.nShield);
 			// Only the fish right under the needle stays in the sea.
 			foreach (FishManager fish in GameObject.Find("Fish").GetComponentsInChildren<FishManager>())

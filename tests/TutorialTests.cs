@@ -26,7 +26,7 @@ public class TutorialTests
 			Assert.True(InGameManager.Instance.FishingUpState());
 			play.Do("click TutoNextButton");
 			Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 10f));
-			RoundTests.ShootAll(play);
+			Rounds.ShootAll(play);
 			Assert.True(play.Until(() => GameObject.Find("TutoLoading2") != null, 10f));
 			play.Do("wait 0.1");
 			Assert.Equal(2, play.Server.Users[0].Stage);
