@@ -139,8 +139,8 @@ public static partial class Scenes
 		ui.Menus[UIManager_GARNEREL.MAIL] = mail.gameObject;
 
 		ui.Menus[UIManager_GARNEREL.COINSHOP] = CoinShop(popups, ui);
-		ui.Menus[UIManager_GARNEREL.GUNSHOP] = GunShop(popups, lobby);
-		ui.Menus[UIManager_GARNEREL.CHARACTERSHOP] = CharacterShop(popups, lobby);
+		ui.Menus[UIManager_GARNEREL.GUNSHOP] = ListShop<GunChangeUI_set, GunList_Set, GunListItem_Set>("Gun", popups, lobby);
+		ui.Menus[UIManager_GARNEREL.CHARACTERSHOP] = ListShop<CharacterShopUI_Set, CharacterList_Set, CharacterListItem_Set>("Character", popups, lobby);
 		Book(popups, ui);
 
 		// 옵션, 언어, 닉네임

@@ -55,26 +55,17 @@ public static partial class Scenes
 		return Prefab("Host/" + name, row);
 	}
 
-	static GameObject GunShop(GameObject parent, GameObject lobby)
+	/// <summary>The gun or character shop: its list camera, and its table of rows (kind "Gun" or "Character").</summary>
+	static GameObject ListShop<TShop, TList, TRow>(string kind, GameObject parent, GameObject lobby)
+		where TShop : Component, new() where TList : Component, new() where TRow : Component, new()
 	{
-		GunChangeUI_set shop = Make<GunChangeUI_set>("GunShop", parent, false);
-		Button("GunShopBackButton", shop.gameObject, lobby);
-		ListCamera("GunListCamera", shop.gameObject);
-		GameObject table = Go("GunTable", shop.gameObject);
+		GameObject shop = Make<TShop>(kind + "Shop", parent, false).gameObject;
+		if (lobby != null) Button(kind + "ShopBackButton", shop, lobby);
+		ListCamera(kind + "ListCamera", shop);
+		GameObject table = Go(kind + "Table", shop);
 		Table(table, 0.6f, 1);
-		table.AddComponent<GunList_Set>().ListItem = ShopRow<GunListItem_Set>("GunItem", "GunButton");
-		return shop.gameObject;
-	}
-
-	static GameObject CharacterShop(GameObject parent, GameObject lobby)
-	{
-		CharacterShopUI_Set shop = Make<CharacterShopUI_Set>("CharacterShop", parent, false);
-		Button("CharacterShopBackButton", shop.gameObject, lobby);
-		ListCamera("CharacterListCamera", shop.gameObject);
-		GameObject table = Go("CharacterTable", shop.gameObject);
-		Table(table, 0.6f, 1);
-		table.AddComponent<CharacterList_Set>().ListItem = ShopRow<CharacterListItem_Set>("CharacterItem", "CharacterButton");
-		return shop.gameObject;
+		typeof(TList).GetField("ListItem").SetValue(table.AddComponent<TList>(), ShopRow<TRow>(kind + "Item", kind + "Button"));
+		return shop;
 	}
 
 	/// <summary>The fish book ("NewBook", cells under "BookListCamera2") and the older list ("BookListCamera1").</summary>

@@ -30,16 +30,12 @@ public static partial class Scenes
 		tuto.StageInfoPopup = Make<StageInfoToturialUISet>("StageInfoPopup", popups, false).gameObject;
 		tuto.GameReadyPopup = GameReady(popups).gameObject;
 		tuto.TutorialLoading = Loading<TutoLoading>("TutoLoading", popups).gameObject;
-		tuto.CharacterChangePopup = Make<CharacterShopUI_Set>("CharacterShop", popups, false).gameObject;
-		ListCamera("CharacterListCamera", tuto.CharacterChangePopup);
-		tuto.CharacterList = Go("CharacterTable", tuto.CharacterChangePopup, false);
-		Table(tuto.CharacterList, 0.6f, 1);
-		tuto.CharacterList.AddComponent<CharacterList_Set>().ListItem = ShopRow<CharacterListItem_Set>("CharacterItem", "CharacterButton");
-		tuto.GunShopPopup = Make<GunChangeUI_set>("GunShop", popups, false).gameObject;
-		ListCamera("GunListCamera", tuto.GunShopPopup);
-		tuto.GunList = Go("GunTable", tuto.GunShopPopup, false);
-		Table(tuto.GunList, 0.6f, 1);
-		tuto.GunList.AddComponent<GunList_Set>().ListItem = ShopRow<GunListItem_Set>("GunItem", "GunButton");
+		tuto.CharacterChangePopup = ListShop<CharacterShopUI_Set, CharacterList_Set, CharacterListItem_Set>("Character", popups, null);
+		tuto.CharacterList = tuto.CharacterChangePopup.transform.Find("CharacterTable").gameObject;
+		tuto.CharacterList.SetActive(false);
+		tuto.GunShopPopup = ListShop<GunChangeUI_set, GunList_Set, GunListItem_Set>("Gun", popups, null);
+		tuto.GunList = tuto.GunShopPopup.transform.Find("GunTable").gameObject;
+		tuto.GunList.SetActive(false);
 		foreach (string b in new[] { "CoinShopButton", "FishListButton", "OptionButton", "MailButton", "PKCButton" })
 			Go(b, root);
 		tuto.CoinShopLabel = Label("CoinShopLabel", GameObject.Find("CoinShopButton"), "");
