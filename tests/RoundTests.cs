@@ -118,6 +118,7 @@ public class RoundTests
 			Assert.Equal("+" + coins, Text("UI Root (2D)/GetCoinLabel"));
 			Assert.NotNull(GameObject.Find("GameResultPopup"));
 			Assert.True(Book_Info.BookData1.Sum(b => b.Catch) > 0);
+			Assert.Contains("ComboObj/Combo1: [Combo_", play.Screen);
 			Assert.Empty(PlayerLoop.Errors);
 		}
 	}
@@ -138,6 +139,37 @@ public class RoundTests
 			Assert.True(InGameManager.Instance.FishingDownState());
 			Assert.Equal(0, InGameManager.Instance.nTotalFishingCount);
 			Assert.True(InGameInfo.Instance.nGetCoin >= 10);
+		}
+	}
+
+	[Fact]
+	public void TheShrimpPullsFishToTheHookAndTheThousandthCatchWhileReelingUpStartsTheFever()
+	{
+		using (Play play = new Play())
+		{
+			play.Lobby();
+			Rounds.EnterStage(play);
+			float height = InGameInfo.fFeverHeight;
+			InGameInfo.fFeverHeight = -10f;
+			try
+			{
+				GameData_GARNEREL.Instance.FeverCount = 999;
+				Rounds.StartRound(play, "ShrimpItem");
+				play.Do("touch down 360 640", "touch up 360 640");
+				Assert.True(play.Until(() => InGameManager.Instance.FishingUpState(), 5f));
+				play.Do("wait 0.2");
+				Assert.True(InGameManager.Instance.nTotalFishingCount > 1);
+				Assert.True(InGameInfo.Instance.bFeverStart);
+				Assert.True(InGameInfo.Instance.bFeverStartResult);
+				Assert.Contains(GameObject.Find("Fish").GetComponentsInChildren<FishManager>(), f => f.FeverFish);
+				play.Do("wait 10.5");
+				Assert.False(InGameInfo.Instance.bFeverStart);
+				Assert.Equal(0, GameData_GARNEREL.Instance.FeverCount);
+			}
+			finally
+			{
+				InGameInfo.fFeverHeight = height;
+			}
 		}
 	}
 

@@ -111,8 +111,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component[] GetComponents() { return components.ToArray(); }
-
 		public T[] GetComponentsInChildren<T>() where T : class
 		{
 			List<T> list = new List<T>();
@@ -287,9 +285,7 @@ namespace UnityEngine
 		internal int startFrame;
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -301,6 +297,4 @@ namespace UnityEngine
 	public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
 }

@@ -10,18 +10,16 @@ namespace UnityEngine
 	{
 		public static float fixedTime;
 		public static int frameCount;
-		public static float time { get { return fixedTime; } }
 		public static float deltaTime { get { return PlayerLoop.FrameStep; } }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Space, Escape, Return, LeftArrow, RightArrow, UpArrow, DownArrow, Menu }
+	public enum KeyCode { None, Space, Escape, LeftArrow, RightArrow, UpArrow, DownArrow }
 
 	public struct Touch
 	{
 		public TouchPhase phase;
 		public Vector2 position;
-		public int fingerId;
 	}
 
 	/// <summary>One finger, which is also the mouse, and keys; the host feeds them.</summary>
@@ -36,7 +34,6 @@ namespace UnityEngine
 		public static Touch GetTouch(int i) { return new Touch { phase = phase, position = pos }; }
 		public static Vector3 mousePosition { get { return pos; } }
 		public static bool GetMouseButton(int button) { return touching && phase != TouchPhase.Ended && phase != TouchPhase.Canceled; }
-		public static bool GetMouseButtonDown(int button) { return touching && phase == TouchPhase.Began; }
 		public static bool GetMouseButtonUp(int button) { return touching && phase == TouchPhase.Ended; }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 
@@ -60,7 +57,6 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get { return PlayerLoop.LoadedLevel; } }
 		public static void LoadLevel(string name) { PlayerLoop.PendingLevel = name; }
 		public static void Quit() { PlayerLoop.QuitRequested = true; }
 	}
@@ -70,7 +66,6 @@ namespace UnityEngine
 		/// <summary>Where the log goes; the host prints it.</summary>
 		public static Action<string> Output = Console.WriteLine;
 		public static void Log(object message) { Output(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log(message); }
 		public static void LogError(object message) { PlayerLoop.Errors.Add(message + ""); Output("ERROR: " + message); }
 		public static void LogException(Exception e) { LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }
 	}
@@ -100,7 +95,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static string GetString(string key, string def = "") { string v; return Values.TryGetValue(key, out v) ? v : def; }
 		public static int GetInt(string key, int def = 0) { int v; return int.TryParse(GetString(key), out v) ? v : def; }
 		public static void SetString(string key, string value) { Values[key] = value; }
