@@ -77,6 +77,7 @@ public class UIManager_GARNEREL : MonoBehaviour
 
 	GameObject MissionInfoPopup;
 	int pendingItem = -1;
+	bool bStageOpened;
 
 	void Awake()
 	{
@@ -87,6 +88,7 @@ public class UIManager_GARNEREL : MonoBehaviour
 			data.myMaxStage += 1;
 			data.myStage = data.myMaxStage;
 			data.lastStage = data.myMaxStage;
+			bStageOpened = true;
 			if ((data.myMaxStage - 1) % StagesPerChapter == 0 && data.myMaxStage <= StageInfo.MissionData.Count)
 				ChapterEvent = (data.myMaxStage - 1) / StagesPerChapter + 1;
 			data.SaveGameData();
@@ -114,12 +116,24 @@ public class UIManager_GARNEREL : MonoBehaviour
 			ChapterPopup.SetActive(true);
 		if (data.myMaxStage > StageInfo.MissionData.Count)
 			EndPopup.SetActive(true);
-		GameObject stage = GameObject.Find("Stage" + Mathf.Min(data.myStage, StageInfo.MissionData.Count).ToString("000"));
+		GameObject stage = GameObject.Find("Stage" + Mathf.Min(bStageOpened ? data.playStage : data.myStage, StageInfo.MissionData.Count).ToString("000"));
 		if (stage != null)
 			Player.transform.position = stage.transform.position;
+		if (bStageOpened)
+			Invoke("MovePlayer", 0.1f);
 		if (data.BGM)
 			audio.Play();
 		Net.Send_Attend();
+	}
+
+	/// <summary>
+	/// The player walks the path that the cleared stage laid to the next one.
+	/// </summary>
+	void MovePlayer()
+	{
+		Vector3[] path = iTweenPath.GetPath("Stage" + GameData_GARNEREL.Instance.playStage.ToString("000"));
+		if (path != null)
+			iTween.MoveTo(Player, iTween.Hash("path", path, "time", 2f));
 	}
 
 	void Update()

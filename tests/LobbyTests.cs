@@ -35,6 +35,8 @@ public class LobbyTests
 			Assert.Equal(6, GameData_GARNEREL.Instance.myMaxStage);
 			Assert.Contains("ChapterPopup/ChapterInfo: 두 번째 바다가 열렸습니다.", play.Screen);
 			Assert.Equal(255f, Sprite("Stage005/FlagSprite").alpha);
+			play.Do("wait 2.2");
+			Assert.Equal(GameObject.Find("Stage006").transform.position, GameObject.Find("Map/Player").transform.position);
 			play.Do("click ClearYesButton");
 			Assert.Null(GameObject.Find("ChapterPopup"));
 			Assert.Null(GameObject.Find("Chapter2Cloud"));
