@@ -63,6 +63,9 @@ public static partial class Scenes
 			shot.tag = "ShotCol";
 			shot.AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 1f);
 			shot.AddComponent<Particle_Del>();
+			GameObject sound = Go("ShotSound", shot);
+			sound.AddComponent<AudioSource>();
+			sound.AddComponent<SoundBox>();
 			Prefab("Prefab/Gun/ShotCol00" + i, shot);
 		}
 		GameObject earn = Go("Earn_fish");
