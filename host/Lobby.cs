@@ -122,10 +122,8 @@ public static partial class Scenes
 		MailUI_Set mail = Make<MailUI_Set>("MailPopup", popups, false);
 		Button("MailBackButton", mail.gameObject, lobby);
 		GameObject mailCamera = ListCamera("MailListCamera", mail.gameObject);
-		GameObject mailList = Go("MailList", Go("MailAnchor", mail.gameObject));
-		mailList.transform.parent.gameObject.AddComponent<UIAnchor>();
-		GameObject mailTable = Go("MailTable", mailList);
-		Table(mailTable, 0.4f, 1);
+		GameObject mailTable = AnchoredTable(mail.gameObject, "MailAnchor", "MailList", "MailTable", 0.4f, 1);
+		GameObject mailList = mailTable.transform.parent.gameObject;
 		MailList_Set mailSet = mailTable.AddComponent<MailList_Set>();
 		mailSet.ListCamera = mailCamera;
 		mailSet.ListItem = MailRow();
@@ -171,6 +169,16 @@ public static partial class Scenes
 		cam.AddComponent<Camera>();
 		cam.AddComponent<UIDraggableCamera>();
 		return cam;
+	}
+
+	/// <summary>A list: an anchor, a list under it, and the table of rows under that.</summary>
+	static GameObject AnchoredTable(GameObject parent, string anchor, string list, string table, float cell, int columns)
+	{
+		GameObject a = Go(anchor, parent);
+		a.AddComponent<UIAnchor>();
+		GameObject t = Go(table, Go(list, a));
+		Table(t, cell, columns);
+		return t;
 	}
 
 	static UITable Table(GameObject go, float cell, int columns)

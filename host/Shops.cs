@@ -27,11 +27,10 @@ public static partial class Scenes
 		shop.pushLabel = Label("pushLabel", shop.pushPopup, "");
 		Button("CoinShopBackButton", shop.pushPopup, shop.gameObject);
 
-		GameObject list = Go("CoinShopList", parent, false);
-		list.AddComponent<UIAnchor>();
+		GameObject table = AnchoredTable(parent, "CoinShopList", "CoinList", "CoinTable", 0.5f, 1);
+		GameObject list = table.transform.parent.parent.gameObject;
+		list.SetActive(false);
 		ListCamera("CoinListCamera", list);
-		GameObject table = Go("CoinTable", Go("CoinList", list));
-		Table(table, 0.5f, 1);
 		GameObject row = Go("CoinItem");
 		row.AddComponent<BoxCollider>();
 		row.AddComponent<UIDragCamera>();
@@ -75,10 +74,7 @@ public static partial class Scenes
 		Button("BookBackButton", book.gameObject, ui.gameObject);
 		Button("OldBookButton", book.gameObject, ui.gameObject);
 		GameObject cam = ListCamera("BookListCamera2", book.gameObject);
-		GameObject anchor = Go("NewBookAnchor", book.gameObject);
-		anchor.AddComponent<UIAnchor>();
-		GameObject table = Go("BookTable1", Go("BookList_New", anchor));
-		Table(table, 0.3f, 4);
+		GameObject table = AnchoredTable(book.gameObject, "NewBookAnchor", "BookList_New", "BookTable1", 0.3f, 4);
 		GameObject cell = Go("BookCell");
 		cell.AddComponent<UIDragCamera>();
 		cell.AddComponent<ButtonManager_GARNEREL>();
@@ -99,10 +95,7 @@ public static partial class Scenes
 		BookUI_Set old = Make<BookUI_Set>("OldBook", parent, false);
 		Button("OldBookBackButton", old.gameObject, ui.gameObject);
 		GameObject oldCam = ListCamera("BookListCamera1", old.gameObject);
-		GameObject oldAnchor = Go("BookAnchor", old.gameObject);
-		oldAnchor.AddComponent<UIAnchor>();
-		GameObject oldTable = Go("BookTable", Go("BookList", oldAnchor));
-		Table(oldTable, 0.5f, 1);
+		GameObject oldTable = AnchoredTable(old.gameObject, "BookAnchor", "BookList", "BookTable", 0.5f, 1);
 		GameObject row = Go("BookItem");
 		row.AddComponent<UIDragCamera>();
 		Wire(row.AddComponent<BookListItem_Set>());
