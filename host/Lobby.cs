@@ -159,7 +159,6 @@ public static partial class Scenes
 		nick.OptionNickLabel = option.NickLabel;
 		foreach (string b in new[] { "YesButton", "NoButton" }) Button(b, nick.gameObject, nick.gameObject);
 		Button("NoNick", nick.NoNickPopup, nick.gameObject);
-		ui.NickPopup = nick.gameObject;
 		ui.Menus[UIManager_GARNEREL.NICK] = nick.gameObject;
 	}
 

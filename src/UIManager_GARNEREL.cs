@@ -42,6 +42,16 @@ public class UIManager_GARNEREL : MonoBehaviour
 	public const int COINSHOP = 1, BOOK = 2, OPTION = 3, MAIL = 4, GUNSHOP = 5, CHARACTERSHOP = 6,
 		MISSIONINFO = 7, GAMEREADY = 8, ATTEND = 10, LANGUAGE = 11, NICK = 12, OLDBOOK = 13;
 
+	/// <summary>
+	/// Buttons that open a menu, and buttons that close one.
+	/// </summary>
+	static readonly Dictionary<string, int> OpenButtons = new Dictionary<string, int> {
+		{ "FishListButton", BOOK }, { "OldBookButton", OLDBOOK }, { "OptionButton", OPTION }, { "LanguageButton", LANGUAGE },
+		{ "NickButton", NICK }, { "GunShopButton", GUNSHOP }, { "CharacterShopButton", CHARACTERSHOP } };
+	static readonly Dictionary<string, int> CloseButtons = new Dictionary<string, int> {
+		{ "MissionInfoBackButton", MISSIONINFO }, { "BookBackButton", BOOK }, { "OldBookBackButton", OLDBOOK }, { "OptionBackButton", OPTION },
+		{ "MailBackButton", MAIL }, { "GunShopBackButton", GUNSHOP }, { "CharacterShopBackButton", CHARACTERSHOP } };
+
 	public MenuStackList MenuStack = new MenuStackList();
 	/// <summary>
 	/// Each menu by its number, for the back key.
@@ -73,7 +83,6 @@ public class UIManager_GARNEREL : MonoBehaviour
 	public UILabel PushLabel;
 	public GameObject CoinShopList;
 	public GameObject MailTable;
-	public GameObject NickPopup;
 
 	GameObject MissionInfoPopup;
 	int pendingItem = -1;
@@ -243,38 +252,18 @@ public class UIManager_GARNEREL : MonoBehaviour
 			Close(MISSIONINFO);
 			Open(GAMEREADY);
 		}
-		else if (name == "MissionInfoBackButton")
+		else if (OpenButtons.ContainsKey(name))
 		{
-			Close(MISSIONINFO);
+			Open(OpenButtons[name]);
+		}
+		else if (CloseButtons.ContainsKey(name))
+		{
+			Close(CloseButtons[name]);
 		}
 		else if (name == "CoinShopButton")
 		{
 			Open(COINSHOP);
 			CoinShopList.SetActive(true);
-		}
-		else if (name == "FishListButton")
-		{
-			Open(BOOK);
-		}
-		else if (name == "BookBackButton")
-		{
-			Close(BOOK);
-		}
-		else if (name == "OldBookButton")
-		{
-			Open(OLDBOOK);
-		}
-		else if (name == "OldBookBackButton")
-		{
-			Close(OLDBOOK);
-		}
-		else if (name == "OptionButton")
-		{
-			Open(OPTION);
-		}
-		else if (name == "OptionBackButton")
-		{
-			Close(OPTION);
 		}
 		else if (name == "BGMButton")
 		{
@@ -292,39 +281,10 @@ public class UIManager_GARNEREL : MonoBehaviour
 			data.SaveGameData();
 			Menus[OPTION].SendMessage("OnEnable");
 		}
-		else if (name == "LanguageButton")
-		{
-			Open(LANGUAGE);
-		}
-		else if (name == "NickButton")
-		{
-			NickPopup.SetActive(true);
-			MenuStack.Push(NICK);
-		}
 		else if (name == "MailButton")
 		{
 			data.MailButtonChecker = true;
 			Net.Send_Mail();
-		}
-		else if (name == "MailBackButton")
-		{
-			Close(MAIL);
-		}
-		else if (name == "GunShopButton")
-		{
-			Open(GUNSHOP);
-		}
-		else if (name == "GunShopBackButton")
-		{
-			Close(GUNSHOP);
-		}
-		else if (name == "CharacterShopButton")
-		{
-			Open(CHARACTERSHOP);
-		}
-		else if (name == "CharacterShopBackButton")
-		{
-			Close(CHARACTERSHOP);
 		}
 		else if (name == "PushOkButton")
 		{
