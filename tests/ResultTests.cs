@@ -138,3 +138,23 @@ public class ResultTests
 		}
 	}
 }
+
+public class RouletteDrawTests
+{
+	[Fact]
+	public void TheDrawFollowsTheRatingsAndNeverPicksAnEntryRatedZero()
+	{
+		using (Play play = new Play(server: false))
+		{
+			RouletteTableInfo.RouletteTableData.Clear();
+			foreach (float rating in new[] { 0f, 3f, 1f, 0f })
+				RouletteTableInfo.RouletteTableData.Add(new RouletteTableInfo.RouletteTable { Rating = rating });
+			int[] drawn = new int[4];
+			for (int i = 0; i < 4000; i++) drawn[Roulette_GARNEREL.Draw()]++;
+			Assert.Equal(0, drawn[0]);
+			Assert.Equal(0, drawn[3]);
+			Assert.InRange(drawn[1], 2800, 3200);
+			Assert.InRange(drawn[2], 800, 1200);
+		}
+	}
+}
