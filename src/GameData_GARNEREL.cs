@@ -80,10 +80,8 @@ public class GameData_GARNEREL
 		Coin = PlayerPrefs.GetInt("Coin", 0);
 		GunNum = PlayerPrefs.GetInt("GunNum", 0);
 		MyCharacterNum = PlayerPrefs.GetInt("MyCharacterNum", 0);
-		for (int i = 0; i < GunBuyType.Length; i++)
-			GunBuyType[i] = PlayerPrefs.GetInt("GunBuyType" + i, 0);
-		for (int i = 0; i < CharBuyType.Length; i++)
-			CharBuyType[i] = PlayerPrefs.GetInt("CharBuyType" + i, 0);
+		LoadArray("GunBuyType", GunBuyType);
+		LoadArray("CharBuyType", CharBuyType);
 		myStage = PlayerPrefs.GetInt("myStage", 1);
 		myMaxStage = PlayerPrefs.GetInt("myMaxStage", 1);
 		myRodLevel = PlayerPrefs.GetInt("myRodLevel", 1);
@@ -111,6 +109,18 @@ public class GameData_GARNEREL
 		SaveGameData();
 	}
 
+	static void LoadArray(string key, int[] values)
+	{
+		for (int i = 0; i < values.Length; i++)
+			values[i] = PlayerPrefs.GetInt(key + i, 0);
+	}
+
+	static void SaveArray(string key, int[] values)
+	{
+		for (int i = 0; i < values.Length; i++)
+			PlayerPrefs.SetInt(key + i, values[i]);
+	}
+
 	public void SaveGameData()
 	{
 		PlayerPrefs.SetInt("BGM", BGM ? 1 : 0);
@@ -121,10 +131,8 @@ public class GameData_GARNEREL
 		PlayerPrefs.SetInt("Coin", Coin);
 		PlayerPrefs.SetInt("GunNum", GunNum);
 		PlayerPrefs.SetInt("MyCharacterNum", MyCharacterNum);
-		for (int i = 0; i < GunBuyType.Length; i++)
-			PlayerPrefs.SetInt("GunBuyType" + i, GunBuyType[i]);
-		for (int i = 0; i < CharBuyType.Length; i++)
-			PlayerPrefs.SetInt("CharBuyType" + i, CharBuyType[i]);
+		SaveArray("GunBuyType", GunBuyType);
+		SaveArray("CharBuyType", CharBuyType);
 		PlayerPrefs.SetInt("myStage", myStage);
 		PlayerPrefs.SetInt("myMaxStage", myMaxStage);
 		PlayerPrefs.SetInt("myRodLevel", myRodLevel);
