@@ -109,8 +109,10 @@ public static partial class Scenes
 		result.BottomButton = Button("5YesButton", result.gameObject, result.gameObject);
 		result.SkipButton = Button("SkipButton", result.gameObject, result.gameObject);
 		result.FeverPopup = Go("FeverPopup", result.gameObject, false);
-		Button("YesButton", result.FeverPopup, result.gameObject);
-		Button("NoButton", result.FeverPopup, result.gameObject);
+		result.PopupTitleLabel = Label("PopupTitleLabel", result.FeverPopup, "");
+		result.RoulletSpinLabel = Label("RoulletSpinLabel", result.FeverPopup, "");
+		result.PopupYesButtonLabel = Label("PopupYesButtonLabel", Button("YesButton", result.FeverPopup, result.gameObject), "");
+		result.PopupNoButtonLabel = Label("PopupNoButtonLabel", Button("NoButton", result.FeverPopup, result.gameObject), "");
 		game.ResultPopup = result.gameObject;
 
 		GameObject missionResult = Make<MissionResultUI_Set>("1MissionResultUI", popups, false).gameObject;
@@ -145,16 +147,13 @@ public static partial class Scenes
 		result.RoulletPopup = roulette.gameObject;
 		Wire(result, "GetCoinEffect1", 6, "GetcoinEffect2", 6, "GetCoinEffect3", 6, "SumCoinEffect1", 6, "SumcoinEffect2", 6, "SumCoinEffect3", 6);
 
-		// 어느 흐름도 열지 않는 두 번째 결과 화면
-		CoinResultUi_Set coinResult = Go("1CoinResultUI", popups, false).AddComponent<CoinResultUi_Set>();
-		coinResult.RoulettePopup = roulette.gameObject;
-		coinResult.CoinSumPopup = sum.gameObject;
-		Wire(coinResult, "Coins", 6);
 
 		if (tutorial)
 		{
 			IngameTutorialManager tuto = Go("_IngameTutorialManager").AddComponent<IngameTutorialManager>();
 			tuto.ResultPopup = result.gameObject;
+			tuto.HintBox = Go("HintBox", tuto.gameObject, false);
+			tuto.HintLabel = Label("HintLabel", tuto.HintBox, "");
 			Wire(tuto);
 			Button("TutoNextButton", tuto.HintBox, tuto.gameObject);
 		}

@@ -339,8 +339,8 @@ public class GameResultPopUpUI_Set : MonoBehaviour {
 		}
 		if(feverChecker)
 		{
-			// With fever pending, the roulette offer appears after 2 s and the coin total is not
-			// written here.
+			// With fever pending, the roulette offer appears after 2 s; its answer writes the coin
+			// total.
 			Invoke("FeverPopupActive", 2f);
 		}
 		else
@@ -451,6 +451,7 @@ public class GameResultPopUpUI_Set : MonoBehaviour {
 		{
 			feverChecker = false;
 			GameData_GARNEREL.Instance.roulletChecker = 0;
+			GameData_GARNEREL.Instance.Coin = nSumCoin;
 			if(StageInfo.MissionData [GameData_GARNEREL.Instance.playStage-1].type == 1 | StageInfo.MissionData [GameData_GARNEREL.Instance.playStage-1].type == 5 | StageInfo.MissionData [GameData_GARNEREL.Instance.playStage-1].type == 6)
 			{
 				MissionResultPopup2.SetActive(true);

@@ -60,7 +60,10 @@ public class InGameManager : MonoBehaviour
 	public bool FishingDownState() { return gameState == GAMESTATE.FishingDown; }
 	public bool FishingUpState() { return gameState == GAMESTATE.FishingUp; }
 	public bool SkyingState() { return gameState == GAMESTATE.Skying; }
-	public bool SkyingDown() { return gameState == GAMESTATE.Skying; }
+	/// <summary>
+	/// The sky phase is over: every caught fish was shot or has fallen.
+	/// </summary>
+	public bool SkyingDown() { return gameState == GAMESTATE.End || (gameState == GAMESTATE.Skying && nTotalFishingCount <= 0); }
 
 	public void GameStart()
 	{
@@ -232,6 +235,10 @@ public class InGameManager : MonoBehaviour
 		info.nShotCombo = 0;
 		info.bComboStart = false;
 		info.bDrill = info.bSuperDrill = false;
+		info.nShield = 0;
+		for (int i = 0; i < InGameInfo.itemChecker.Length; i++)
+			InGameInfo.itemChecker[i] = false;
+		InGameUIManager.Instance.ItemBuyChecker = false;
 		NeedleManager.Instance.ResetNeedle();
 		Transform cam = Camera.main.transform;
 		cam.position = new Vector3(cam.position.x, 0f, cam.position.z);

@@ -59,14 +59,17 @@ public class NewItemShopUI_Set : MonoBehaviour
 			Pick(num, false);
 			return;
 		}
-		if (Coins() < Item_Info.ItemData[ItemIndex[num]].Pay)
-			return;
+		int swapped = -1;
 		if (num == 1 || num == 4 || num == 5)
 		{
 			foreach (int super in new int[] { 1, 4, 5 })
 				if (itemChecker[super])
-					Pick(super, false);
+					swapped = super;
 		}
+		if (Coins() + (swapped < 0 ? 0 : Item_Info.ItemData[ItemIndex[swapped]].Pay) < Item_Info.ItemData[ItemIndex[num]].Pay)
+			return;
+		if (swapped >= 0)
+			Pick(swapped, false);
 		Pick(num, true);
 	}
 

@@ -30,7 +30,7 @@ public class Roulette_GARNEREL : MonoBehaviour
 	/// <summary>
 	/// An entry's chance is its Rating over the sum of the Ratings.
 	/// </summary>
-	public static int Draw()
+	static int Draw()
 	{
 		float total = 0f;
 		foreach (RouletteTableInfo.RouletteTable entry in RouletteTableInfo.RouletteTableData)

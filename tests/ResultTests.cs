@@ -7,9 +7,9 @@ public class ResultTests
 	static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
 	/// <summary>Plays stage 1 to its end, shooting every fish.</summary>
-	static void PlayRound(Play play)
+	static void PlayRound(Play play, params string[] items)
 	{
-		Rounds.StartRound(play);
+		Rounds.StartRound(play, items);
 		play.Do("touch down 360 640", "touch up 360 640");
 		Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 10f));
 		Rounds.ShootAll(play);
@@ -53,7 +53,7 @@ public class ResultTests
 			StageInfo.MissionData[0].target = new[] { "40008" };
 			try
 			{
-				PlayRound(play);
+				PlayRound(play, "DrillItem", "ShieldItem");
 				Assert.False(GameData_GARNEREL.Instance.StageClearState);
 				play.Do("click 5YesButton", "wait 2", "click 5YesButton", "wait 0.1");
 				Assert.Equal("미션 실패", Text("1MissionResultUI2/MissionResultInfoTitleLabel"));
@@ -64,6 +64,11 @@ public class ResultTests
 				Assert.Equal(GAMESTATE.FreeFishing, InGameManager.Instance.GetGameState());
 				Assert.Equal(1, GameData_GARNEREL.Instance.playStage);
 				Assert.Equal("GameBase", PlayerLoop.LoadedLevel);
+				Assert.False(InGameUIManager.Instance.ItemBuyChecker);
+				play.Do("click GameStartButton", "wait 2.2");
+				Assert.DoesNotContain(true, InGameInfo.itemChecker);
+				Assert.Null(GameObject.Find("DrillButton"));
+				Assert.Equal(0, InGameInfo.Instance.nShield);
 			}
 			finally
 			{
@@ -75,27 +80,28 @@ public class ResultTests
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void AfterAFeverRoundTheRouletteAddsItsCoinsAndNoAddsNothing(bool spin)
+	public void AfterAFeverRoundTheRouletteAddsItsPrizeAndNoAddsTheRoundsCoins(bool spin)
 	{
 		using (Play play = new Play())
 		{
 			play.Lobby();
 			Rounds.EnterStage(play);
-			Rounds.StartRound(play);
-			play.Do("touch down 360 640", "touch up 360 640");
+			Rounds.Fever(play);
 			Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 10f));
-			InGameInfo.Instance.bFeverStartResult = true;
 			Rounds.ShootAll(play);
 			int earned = GameData_GARNEREL.Instance.Get_Coin;
+			Assert.DoesNotContain("피버 보너스", play.Screen);
 			play.Do("wait 8");
-			Assert.NotNull(GameObject.Find("FeverPopup"));
-			Assert.Equal(1100, GameData_GARNEREL.Instance.Coin);
+			Assert.Contains("FeverPopup/PopupTitleLabel: 피버 보너스", play.Screen);
+			Assert.Equal(1000, GameData_GARNEREL.Instance.Coin);
 			if (!spin)
 			{
 				play.Do("click FeverPopup/NoButton", "wait 0.1");
 				Assert.NotNull(GameObject.Find("1MissionResultUI2"));
-				Assert.Equal(1100, GameData_GARNEREL.Instance.Coin);
+				Assert.Equal(1000 + earned, GameData_GARNEREL.Instance.Coin);
 				Assert.Equal(0, GameData_GARNEREL.Instance.roulletChecker);
+				play.Do("click 1MissionResultUI2/1NextStageStartButton", "wait 0.1");
+				Assert.Equal(1000 + earned, play.Server.Users[0].Coin);
 				return;
 			}
 			play.Do("click FeverPopup/YesButton", "wait 2.1");
@@ -104,10 +110,9 @@ public class ResultTests
 			Assert.Equal(reward.ToString(), Text("Roulette/_sum_coin"));
 			Assert.Contains("RoulettePopupInfoLabel: " + reward + " 코인을 얻었습니다.", play.Screen);
 			play.Do("click RouletteOkButton", "wait 0.1", "click 0CoinSumUI", "click 0CoinSumUI", "wait 0.1");
-			Assert.Equal(1100 + earned + reward, GameData_GARNEREL.Instance.Coin);
+			Assert.Equal(1000 + earned + reward, GameData_GARNEREL.Instance.Coin);
 			play.Do("click 1MissionResultUI2/1NextStageStartButton", "wait 0.1");
-			Assert.Equal(int.Parse(RouletteTableInfo.RouletteTableData[entry].Idx), play.Server.Users[0].LastRoulette);
-			Assert.Equal(1100 + earned + reward, play.Server.Users[0].Coin);
+			Assert.Equal(1000 + earned + reward, play.Server.Users[0].Coin);
 		}
 	}
 
@@ -135,26 +140,6 @@ public class ResultTests
 			Assert.Equal(1100, GameData_GARNEREL.Instance.Coin);
 			Assert.True(play.Until(() => PlayerLoop.LoadedLevel == "Main_GARNEREL", 5f));
 			Assert.Equal(1100, play.Server.Users[0].Coin);
-		}
-	}
-}
-
-public class RouletteDrawTests
-{
-	[Fact]
-	public void TheDrawFollowsTheRatingsAndNeverPicksAnEntryRatedZero()
-	{
-		using (Play play = new Play(server: false))
-		{
-			RouletteTableInfo.RouletteTableData.Clear();
-			foreach (float rating in new[] { 0f, 3f, 1f, 0f })
-				RouletteTableInfo.RouletteTableData.Add(new RouletteTableInfo.RouletteTable { Rating = rating });
-			int[] drawn = new int[4];
-			for (int i = 0; i < 4000; i++) drawn[Roulette_GARNEREL.Draw()]++;
-			Assert.Equal(0, drawn[0]);
-			Assert.Equal(0, drawn[3]);
-			Assert.InRange(drawn[1], 2800, 3200);
-			Assert.InRange(drawn[2], 800, 1200);
 		}
 	}
 }

@@ -21,6 +21,19 @@ public static class Rounds
 		Assert.False(InGameInfo.Instance.bPause);
 	}
 
+	/// <summary>
+	/// With 999 catches saved, dives to the rod's depth under a drill and reels up until a catch
+	/// starts the fever.
+	/// </summary>
+	public static void Fever(Play play, params string[] items)
+	{
+		GameData_GARNEREL.Instance.FeverCount = 999;
+		StartRound(play, items.Append("DrillItem").ToArray());
+		play.Do("touch down 360 640", "touch up 360 640", "click DrillButton");
+		Assert.True(play.Until(() => InGameInfo.Instance.bFeverStart, 5f));
+		Assert.True(InGameManager.Instance.FishingUpState());
+	}
+
 	/// <summary>Taps every fish on the screen until the round ends.</summary>
 	public static void ShootAll(Play play)
 	{
@@ -79,8 +92,10 @@ public class RoundTests
 			Assert.Equal("1100", Text("UI Root (2D)/CoinLabel"));
 			play.Do("click DrillItem", "click ShieldItem");
 			Assert.Equal("920", Text("UI Root (2D)/CoinLabel"));
+			play.Do("click Super1Item", "click Super3Item");
+			Assert.Equal("120", Text("UI Root (2D)/CoinLabel"));
 			play.Do("click GameStartButton", "wait 0.1");
-			Assert.Equal(920, play.Server.Users[0].Coin);
+			Assert.Equal(120, play.Server.Users[0].Coin);
 			Assert.Null(GameObject.Find("ItemShop"));
 			Assert.Contains("MissionInfoPopup/MissionInfoLabel: 고등어를 낚으세요", play.Screen);
 			Assert.True(InGameInfo.Instance.bPause);
@@ -131,7 +146,7 @@ public class RoundTests
 			play.Lobby();
 			Rounds.EnterStage(play);
 			Rounds.StartRound(play, "DrillItem");
-			play.Do("touch down 360 640", "touch up 360 640", "send \"UI Root (2D)\" DrillStart");
+			play.Do("touch down 360 640", "touch up 360 640", "click DrillButton");
 			Assert.True(InGameInfo.Instance.bDrill);
 			Assert.Equal(2, InGameInfo.Instance.nDrill);
 			Assert.Contains("DrillCountSprite: [fishkill_2]", play.Screen);
@@ -143,33 +158,28 @@ public class RoundTests
 	}
 
 	[Fact]
-	public void TheShrimpPullsFishToTheHookAndTheThousandthCatchWhileReelingUpStartsTheFever()
+	public void TheShrimpPullsFishToTheHookAndADeepThousandthCatchStartsAFeverThatTheRoundOutlasts()
 	{
 		using (Play play = new Play())
 		{
 			play.Lobby();
 			Rounds.EnterStage(play);
-			float height = InGameInfo.fFeverHeight;
-			InGameInfo.fFeverHeight = -10f;
-			try
-			{
-				GameData_GARNEREL.Instance.FeverCount = 999;
-				Rounds.StartRound(play, "ShrimpItem");
-				play.Do("touch down 360 640", "touch up 360 640");
-				Assert.True(play.Until(() => InGameManager.Instance.FishingUpState(), 5f));
-				play.Do("wait 0.2");
-				Assert.True(InGameManager.Instance.nTotalFishingCount > 1);
-				Assert.True(InGameInfo.Instance.bFeverStart);
-				Assert.True(InGameInfo.Instance.bFeverStartResult);
-				Assert.Contains(GameObject.Find("Fish").GetComponentsInChildren<FishManager>(), f => f.FeverFish);
-				play.Do("wait 10.5");
-				Assert.False(InGameInfo.Instance.bFeverStart);
-				Assert.Equal(0, GameData_GARNEREL.Instance.FeverCount);
-			}
-			finally
-			{
-				InGameInfo.fFeverHeight = height;
-			}
+			Rounds.Fever(play, "ShrimpItem");
+			Assert.True(NeedleManager.Instance.NeedleObject.transform.position.y < -InGameInfo.fFeverHeight);
+			Assert.Contains("EffectSound/FeverSound: playing", play.Screen);
+			Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 10f));
+			Assert.True(InGameManager.Instance.nTotalFishingCount > 1);
+			FishManager[] hooked = GameObject.Find("Fish").GetComponentsInChildren<FishManager>().Where(f => f.FeverFish && f.transform.position.y > 0).ToArray();
+			Assert.NotEmpty(hooked);
+			Rounds.ShootAll(play);
+			int shot = hooked.Where(f => f.GetComponent<FishAnimation>().DieChecker).Sum(f => FishsInfo.FishDic[f.GetFishIndex()].final_coin);
+			Assert.True(shot > 0);
+			Assert.True(GameData_GARNEREL.Instance.Get_Coin >= shot);
+			play.Do("wait 0.1");
+			Assert.DoesNotContain(GameObject.Find("Fish").GetComponentsInChildren<FishManager>(), f => f.FeverFish);
+			play.Do("wait 10.5");
+			Assert.False(InGameInfo.Instance.bFeverStart);
+			Assert.Equal(0, GameData_GARNEREL.Instance.FeverCount);
 		}
 	}
 

@@ -25,6 +25,7 @@ public class TutorialTests
 			play.Do("wait 1");
 			Assert.True(InGameManager.Instance.FishingUpState());
 			play.Do("click TutoNextButton");
+			Assert.DoesNotContain("HintLabel", play.Screen);
 			Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 10f));
 			Rounds.ShootAll(play);
 			Assert.True(play.Until(() => GameObject.Find("TutoLoading2") != null, 10f));
