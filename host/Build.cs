@@ -19,8 +19,6 @@ public static class Build
 		return go;
 	}
 
-	public static T Add<T>(GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
-
 	/// <summary>A new object with one script, its fields wired.</summary>
 	public static T Make<T>(string name, GameObject parent, bool active = true, params object[] counts) where T : Component, new()
 	{

@@ -73,10 +73,6 @@ public static class GameHost
 				go = Find(a[1]);
 				if (go != null) go.SendMessage("OnClick");
 				break;
-			case "send":
-				go = Find(a[1]);
-				if (go != null) go.SendMessage(a[2], a.Length > 3 ? a[3] : null);
-				break;
 			case "type":
 				go = Find(a[1]);
 				if (go != null) go.GetComponentInChildren<UIInput>().text = a.Length > 2 ? a[2] : "";

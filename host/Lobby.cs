@@ -10,7 +10,6 @@ public static partial class Scenes
 	{
 		NetStateObject();
 		Go("Main Camera").AddComponent<Camera>().tag = "MainCamera";
-		GameObject.Find("Main Camera").tag = "MainCamera";
 		GameObject root = Go("UI Root");
 
 		//== 타이틀
@@ -155,10 +154,13 @@ public static partial class Scenes
 		foreach (string b in new[] { "KRButton", "ENButton", "CNButton", "LangBackButton" }) Button(b, language.gameObject, language.gameObject);
 		Wire(language);
 		ui.Menus[UIManager_GARNEREL.LANGUAGE] = language.gameObject;
-		NickChangeUI_Set nick = Make<NickChangeUI_Set>("IDChangePopup", popups, false);
+		NickChangeUI_Set nick = Go("IDChangePopup", popups, false).AddComponent<NickChangeUI_Set>();
+		nick.NoNickPopup = Go("NoNickPopup", nick.gameObject, false);
+		nick.NoNickLabel = Label("NoNickLabel", nick.NoNickPopup, "");
+		nick.NoNickbuttonlabel = Label("NoNickbuttonlabel", Button("NoNick", nick.NoNickPopup, nick.gameObject), "");
+		Wire(nick);
 		nick.OptionNickLabel = option.NickLabel;
 		foreach (string b in new[] { "YesButton", "NoButton" }) Button(b, nick.gameObject, nick.gameObject);
-		Button("NoNick", nick.NoNickPopup, nick.gameObject);
 		ui.Menus[UIManager_GARNEREL.NICK] = nick.gameObject;
 	}
 

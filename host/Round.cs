@@ -147,7 +147,6 @@ public static partial class Scenes
 		result.RoulletPopup = roulette.gameObject;
 		Wire(result, "GetCoinEffect1", 6, "GetcoinEffect2", 6, "GetCoinEffect3", 6, "SumCoinEffect1", 6, "SumcoinEffect2", 6, "SumCoinEffect3", 6);
 
-
 		if (tutorial)
 		{
 			IngameTutorialManager tuto = Go("_IngameTutorialManager").AddComponent<IngameTutorialManager>();

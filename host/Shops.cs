@@ -17,6 +17,8 @@ public static partial class Scenes
 		shop.BuyPopupInfoLabel = Label("BuyPopupInfoLabel", shop.BuyPopup, "");
 		shop.VIPBuyPopup = Go("VIPBuyPopup", parent, false);
 		shop.VIPUsePopup = Make<VIPUsePopupUI_Set>("VIPUsePopup", parent, false).gameObject;
+		ui.Menus[17] = shop.VIPBuyPopup;
+		ui.Menus[18] = shop.VIPUsePopup;
 		foreach (GameObject vip in new[] { shop.VIPBuyPopup, shop.VIPUsePopup })
 			foreach (string b in new[] { "YesButton", "NoButton" }) Button(b, vip, vip, "Label");
 		VIPBuyPopupUI_Set buy = shop.VIPBuyPopup.AddComponent<VIPBuyPopupUI_Set>();

@@ -51,6 +51,7 @@ public class NickChangeUI_Set : MonoBehaviour {
 		OptionNickLabel.text=StringInfo_GARNEREL.StringInfoData.Find(item=>item.id==90111).Title+GameData_GARNEREL.Instance.UserID;
 		GameData_GARNEREL.Instance.SaveGameData();
 		
+		UIManager_GARNEREL.Instance.MenuStack.Pop();
 		gameObject.SetActive(false);
 	}
 	

@@ -6,8 +6,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The TCP client of the game server. Each request connects, sends one framed packet, and a
-/// receive thread puts the answer (a 6-byte header, then its body) into m_RecvPacket, where
+/// The TCP client of the game server. Each request connects, sends one framed packet, and its
+/// connection's receive thread puts the answer (a 6-byte header, then its body) into m_RecvPacket, where
 /// Net.ReceiveGamePlayData picks it up. The server's host and port are settings:
 /// GAME_SERVER_HOST and GAME_SERVER_PORT, this machine by default.
 /// </summary>
@@ -37,34 +37,36 @@ public class SJNetPrc
 	public SJNetBuffMng m_RecvPacketMng = new SJNetBuffMng();
 
 	TcpClient m_Client;
+	int m_Pending;
 	MemoryStream m_SendStream = new MemoryStream();
 	BinaryWriter m_SendWriter;
 
+	/// <summary>
+	/// A new connection for the next request. A connection whose answer is still on its way keeps
+	/// reading it and closes itself.
+	/// </summary>
 	public void ConnectServer(int channel)
 	{
-		Disconnect();
 		try
 		{
 			TcpClient client = new TcpClient();
 			client.Connect(ServerHost, ServerPort);
 			m_Client = client;
-			Thread thread = new Thread(() => Receive(client));
-			thread.IsBackground = true;
-			thread.Start();
 		}
 		catch (SocketException e)
 		{
+			m_Client = null;
 			Debug.Log("ConnectServer : " + e.Message);
 		}
 	}
 
+	/// <summary>
+	/// The game is done with the current connection; its answer, if one is on its way, is still
+	/// read.
+	/// </summary>
 	public void Disconnect()
 	{
-		if (m_Client != null)
-		{
-			m_Client.Close();
-			m_Client = null;
-		}
+		m_Client = null;
 	}
 
 	public BinaryWriter GetTCP_Buff()
@@ -77,18 +79,27 @@ public class SJNetPrc
 	public void SendTCPServer_Buff(int size)
 	{
 		m_SendWriter.Flush();
-		if (m_Client == null)
+		TcpClient client = m_Client;
+		if (client == null)
 			return;
 		try
 		{
-			isWait = true;
-			m_Client.GetStream().Write(m_SendStream.GetBuffer(), 0, size);
+			client.GetStream().Write(m_SendStream.GetBuffer(), 0, size);
 		}
 		catch (Exception e)
 		{
-			isWait = false;
+			client.Close();
 			Debug.Log("SendTCPServer_Buff : " + e.Message);
+			return;
 		}
+		lock (m_SyncPacket)
+		{
+			m_Pending++;
+			isWait = true;
+		}
+		Thread thread = new Thread(() => Receive(client));
+		thread.IsBackground = true;
+		thread.Start();
 	}
 
 	void Receive(TcpClient client)
@@ -110,7 +121,12 @@ public class SJNetPrc
 		{
 			// The connection closed before a whole answer came; NetState's wait runs out.
 		}
-		isWait = false;
+		client.Close();
+		lock (m_SyncPacket)
+		{
+			m_Pending--;
+			isWait = m_Pending > 0;
+		}
 	}
 
 	static byte[] ReadFull(NetworkStream stream, int size)

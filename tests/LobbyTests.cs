@@ -81,20 +81,23 @@ public class LobbyTests
 			play.Server.AddMail(user, 100, 60001, "a");
 			play.Server.AddMail(user, 200, 60002, "b");
 			play.Server.AddMail(user, 300, 60001, "c");
+			user.Mails[2].Given = System.DateTime.UtcNow.AddHours(-25);
 			play.Do("click MailButton", "wait 0.5");
 			string screen = play.Screen;
 			Assert.Contains("MailPopup/MasCount: 우편 3/99", screen);
 			Assert.Contains("MailTable/1/TitleLabel: 코인 선물", screen);
 			Assert.Contains("MailTable/2/TitleLabel: 이벤트 보상", screen);
 			Assert.Contains("MailTable/3/CoinLabel: 300", screen);
-			Assert.Contains("MailTable/3/TimeLabel: 3Day 0Hour", screen);
+			Assert.Contains("MailTable/1/TimeLabel: 3Day 0Hour", screen);
+			Assert.Contains("MailTable/3/TimeLabel: 1Day 23Hour", screen);
 			int coin = GameData_GARNEREL.Instance.Coin;
-			play.Do("click MailTable/2/MailYesButton", "wait 0.2");
+			play.Do("click MailTable/2/MailYesButton", "click MailTable/2/MailYesButton", "wait 0.2");
 			Assert.Contains("CoinLabel: " + (coin + 200), play.Screen);
 			Assert.Contains("MailPopup/MasCount: 우편 2/99", play.Screen);
 			Assert.Null(GameObject.Find("MailTable/2"));
 			Assert.Contains("PushLabel: 우편을 받았습니다.", play.Screen);
 			Assert.Equal(2, user.Mails.Count);
+			Assert.Equal(user.Coin, GameData_GARNEREL.Instance.Coin);
 		}
 	}
 
@@ -112,6 +115,10 @@ public class LobbyTests
 			Assert.NotNull(GameObject.Find("OptionPopup"));
 			play.Do("key Escape");
 			Assert.Null(GameObject.Find("OptionPopup"));
+			play.Do("click CoinShopButton", "wait 0.1", "click VIPButton", "key Escape");
+			Assert.Null(GameObject.Find("VIPBuyPopup"));
+			play.Do("key Escape");
+			Assert.Null(GameObject.Find("NewCoinShop"));
 			play.Do("key Escape", "wait 0.1");
 			Assert.Contains("MainExitPopup/MainLabel: 게임을 종료할까요?", play.Screen);
 			play.Do("click MainExitPopup/NoButton");

@@ -38,19 +38,13 @@ public class NetTests
 	}
 
 	[Fact]
-	public void AKindTheServerDoesNotKnowGetsNoDataAndSetsNetError()
+	public void ARequestForAUserTheServerDoesNotHaveGetsNoDataAndSetsNetError()
 	{
 		using (Play play = new Play())
 		{
-			play.Do("wait 1.5");
-			lock (SJNetPrc.Instance.m_SyncPacket)
-			{
-				System.IO.BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
-				Net.WirteHeader(bw, 2, 999, 0);
-				bw.Write((short)0);
-				SJNetPrc.Instance.SendTCPServer_Buff(2 + Net.HEADER_PACKET_SIZE);
-			}
-			play.Do("wait 0.1");
+			play.Lobby();
+			lock (play.Server.Users) play.Server.Users.Clear();
+			play.Do("click AttendBackButton", "click MailButton", "wait 0.1");
 			Assert.True(NetState.NetError);
 			Assert.Equal("NO_DATA", NetState.NetErrorString);
 			Assert.Contains("NetErrorPopup/Errorlabel: 네트워크 오류입니다. 처음으로 돌아갑니다.", play.Screen);

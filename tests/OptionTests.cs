@@ -154,9 +154,13 @@ public class BookAndSoundTests
 			Assert.Equal("Minnow", PlayerPrefs.GetString("UserID"));
 			Assert.Equal("Minnow", play.Server.Users[0].Nick);
 			Assert.Null(GameObject.Find("IDChangePopup"));
+			play.Do("key Escape");
+			Assert.Null(GameObject.Find("OptionPopup"));
 
-			play.Do("click NickButton", "type NickInput Taken", "click IDChangePopup/YesButton", "wait 0.1");
-			Assert.NotNull(GameObject.Find("IDChangePopup/NoNickPopup"));
+			play.Do("click OptionButton", "click NickButton", "type NickInput Taken");
+			Assert.DoesNotContain("NoNickLabel", play.Screen);
+			play.Do("click IDChangePopup/YesButton", "wait 0.1");
+			Assert.Contains("NoNickPopup/NoNickLabel: 사용할 수 없는 닉네임입니다.", play.Screen);
 			Assert.Equal("Minnow", GameData_GARNEREL.Instance.UserID);
 			play.Do("click NoNick", "type NickInput", "click IDChangePopup/YesButton", "wait 0.1");
 			Assert.NotNull(GameObject.Find("IDChangePopup/NoNickPopup"));

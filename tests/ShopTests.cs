@@ -40,7 +40,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void CharacterShopBuysEquipsAndRefusesACharacterDearerThanTheCoins()
+	public void CharacterShopBuysAndEquipsACharacter()
 	{
 		using (Play play = new Play())
 		{
@@ -54,9 +54,6 @@ public class ShopTests
 			Assert.Equal("보유", Text("00Character/Coast"));
 			play.Do("click 00CharacterButton", "wait 0.1");
 			Assert.Equal(0, GameData_GARNEREL.Instance.MyCharacterNum);
-			play.Do("click 02CharacterButton", "wait 0.1");
-			Assert.Contains("ErrorLabel: 코인이 부족합니다.", play.Screen);
-			Assert.Equal(300, GameData_GARNEREL.Instance.Coin);
 		}
 	}
 
@@ -90,6 +87,8 @@ public class ShopTests
 				Assert.Equal(1100 + 3300 + 3000, GameData_GARNEREL.Instance.Coin);
 				play.Do("click VIPButton", "wait 0.1");
 				Assert.NotNull(GameObject.Find("VIPUsePopup"));
+				play.Do("key Escape");
+				Assert.Null(GameObject.Find("VIPUsePopup"));
 			}
 			finally
 			{

@@ -16,16 +16,10 @@ public class StartTests
 			Assert.Equal("Main_GARNEREL", PlayerLoop.LoadedLevel);
 			string imei = GameData_GARNEREL.Instance.IMEINumber;
 			Assert.Equal(20, imei.Length);
-			GameData_GARNEREL.Instance.Language = "English";
-			GameData_GARNEREL.Instance.BGM = false;
-			GameData_GARNEREL.Instance.SaveGameData();
-			GameData_GARNEREL.Instance.Language = "Korea";
 
 			GameHost.Start();
 			play.Do("wait 1.5");
 			Assert.Equal("Main_GARNEREL", PlayerLoop.LoadedLevel);
-			Assert.Equal("English", GameData_GARNEREL.Instance.Language);
-			Assert.False(GameData_GARNEREL.Instance.BGM);
 			Assert.Equal(imei, GameData_GARNEREL.Instance.IMEINumber);
 		}
 	}

@@ -1,5 +1,5 @@
 // Stand-in game server's console: "GameServer [--port N] [--version N]", then commands on
-// standard input: users, mail USER COIN [CODE], catch USER FISH COUNT, coin USER N, version N, quit.
+// standard input: users, mail USER COIN [CODE], catch USER FISH COUNT, version N, quit.
 using System;
 using System.IO;
 using System.Linq;
@@ -36,7 +36,6 @@ public static class Program
 				if (user == null) { Console.WriteLine("no such user"); continue; }
 				if (a[0] == "mail") server.AddMail(user, int.Parse(a[2]), a.Length > 3 ? long.Parse(a[3]) : 60001, "gift");
 				else if (a[0] == "catch") user.Catches[long.Parse(a[2])] = int.Parse(a[3]);
-				else if (a[0] == "coin") user.Coin = int.Parse(a[2]);
 				Console.WriteLine("ok");
 			}
 		}

@@ -14,7 +14,7 @@ using System.Xml.Linq;
 
 public class GameServer
 {
-	public class Mail { public int Idx; public long Code; public int Coin; public string Text; public int Time; }
+	public class Mail { public int Idx; public long Code; public int Coin; public string Text; public DateTime Given; }
 
 	public class User
 	{
@@ -25,7 +25,6 @@ public class GameServer
 		public Dictionary<long, int> Guns = new Dictionary<long, int>(), Chars = new Dictionary<long, int>();
 		public List<Mail> Mails = new List<Mail>();
 		public Dictionary<long, int> Catches = new Dictionary<long, int>();
-		public int LastRoulette;
 	}
 
 	/// <summary>The oldest client version accepted.</summary>
@@ -41,7 +40,7 @@ public class GameServer
 	int nextMail = 1;
 	readonly Dictionary<long, int> gunPay = new Dictionary<long, int>(), charPay = new Dictionary<long, int>(), itemPay = new Dictionary<long, int>();
 	readonly List<(long idx, int pay)> rods = new List<(long, int)>();
-	readonly List<(long idx, int cash, int coin)> packs = new List<(long, int, int)>();
+	readonly List<(long idx, int cash, int coin, int show)> packs = new List<(long, int, int, int)>();
 	readonly Dictionary<int, int> daily = new Dictionary<int, int>();
 	readonly List<long> roulette = new List<long>();
 
@@ -57,7 +56,7 @@ public class GameServer
 		foreach (XElement e in rows("XML_PF_kr/XML_PF_shop")) itemPay[(long)e.Attribute("id")] = num(e, "pay");
 		foreach (XElement e in rows("XML_PF_kr/XML_PF_rod")) rods.Add(((long)e.Attribute("id"), num(e, "pay")));
 		foreach (XElement e in rows("XML_PF_kr/XML_PF_roullet")) roulette.Add((long)e.Attribute("id"));
-		foreach (XElement e in rows("XML_PF_coinshop")) packs.Add(((long)e.Attribute("id"), num(e, "cash"), num(e, "coin")));
+		foreach (XElement e in rows("XML_PF_coinshop")) packs.Add(((long)e.Attribute("id"), num(e, "cash"), num(e, "coin"), num(e, "show")));
 		foreach (XElement e in rows("XML_PF_daily")) daily[(int)e.Attribute("id")] = num(e, "coin");
 	}
 
@@ -146,7 +145,7 @@ public class GameServer
 			br.ReadInt16();
 			br.ReadInt16();
 			bw.Write((short)packs.Count);
-			foreach (var p in packs) { bw.Write(p.idx); bw.Write(p.cash); bw.Write((long)p.coin); bw.Write((ushort)1); }
+			foreach (var p in packs) { bw.Write(p.idx); bw.Write(p.cash); bw.Write((long)p.coin); bw.Write((ushort)p.show); }
 			return ms.ToArray();
 		}
 		br.ReadInt16();
@@ -167,8 +166,9 @@ public class GameServer
 			case NetworkEventType.UserNick:
 				ReadText(br, 20);
 				string id = ReadText(br, 20);
-				if (id != "" && !Users.Any(x => x != user && x.Nick == id)) user.Nick = id;
-				bw.Write((short)1);
+				bool set = id != "" && !Users.Any(x => x != user && x.Nick == id);
+				if (set) user.Nick = id;
+				bw.Write((short)(set ? 1 : 0));
 				break;
 			case NetworkEventType.UserRegister:
 				bw.Write(Text(user.Nick, 20)); bw.Write((short)user.Stage); bw.Write((long)user.Coin); bw.Write((short)user.Rod);
@@ -188,7 +188,7 @@ public class GameServer
 				bw.Write((short)user.Mails.Count);
 				foreach (Mail m in user.Mails)
 				{
-					bw.Write(m.Idx); bw.Write(user.Index); bw.Write(Text(m.Text, 20)); bw.Write(m.Code); bw.Write((short)0); bw.Write(m.Time); bw.Write(m.Coin);
+					bw.Write(m.Idx); bw.Write(user.Index); bw.Write(Text(m.Text, 20)); bw.Write(m.Code); bw.Write((short)0); bw.Write(MailTime(m)); bw.Write(m.Coin);
 				}
 				break;
 			case NetworkEventType.MailReceive:
@@ -229,10 +229,10 @@ public class GameServer
 				bw.Write((short)(has ? 1 : 0));
 				break;
 			case NetworkEventType.GameResult:
-				int stage = br.ReadUInt16(), spun = br.ReadUInt16(), entry = br.ReadUInt16(), got = br.ReadInt32();
+				int stage = br.ReadUInt16();
+				br.ReadBytes(4); // the roulette's answer and entry: its prize is in the coins
 				user.Stage = Math.Max(user.Stage, stage);
-				user.Coin += got;
-				user.LastRoulette = spun == 1 ? entry : 0;
+				user.Coin += br.ReadInt32();
 				bw.Write((ushort)1);
 				break;
 			case NetworkEventType.StartItem:
@@ -316,6 +316,12 @@ public class GameServer
 
 	public void AddMail(User user, int coin, long code, string text)
 	{
-		user.Mails.Add(new Mail { Idx = nextMail++, Coin = coin, Code = code, Text = text, Time = 3 * 24 * 3600 });
+		user.Mails.Add(new Mail { Idx = nextMail++, Coin = coin, Code = code, Text = text, Given = DateTime.UtcNow });
+	}
+
+	/// <summary>A mail is kept three days from when it was given: the seconds left of them.</summary>
+	static int MailTime(Mail m)
+	{
+		return Math.Max(0, 3 * 24 * 3600 - (int)(DateTime.UtcNow - m.Given).TotalSeconds);
 	}
 }

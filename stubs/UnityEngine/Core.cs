@@ -140,7 +140,7 @@ namespace UnityEngine
 		{
 			bool found = false;
 			foreach (Component c in components.ToArray())
-				if (PlayerLoop.Call(c, methodName, value, true)) found = true;
+				if (PlayerLoop.Call(c, methodName, value)) found = true;
 			if (!found) Debug.LogError("SendMessage " + methodName + " has no receiver on " + name + "!");
 		}
 
@@ -241,7 +241,7 @@ namespace UnityEngine
 				if (enabledField == value) return;
 				enabledField = value;
 				if (gameObject != null && gameObject.activeInHierarchy && !PlayerLoop.loading && this is MonoBehaviour)
-					PlayerLoop.Call(this, value ? "OnEnable" : "OnDisable", null, false);
+					PlayerLoop.Call(this, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
 	}
@@ -260,24 +260,20 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 
 		public void Invoke(string methodName, float time) { PlayerLoop.invokes.Add(new PlayerLoop.Pending { owner = this, method = methodName, due = Time.fixedTime + time }); }
-		public void CancelInvoke() { PlayerLoop.invokes.RemoveAll(p => p.owner == (object)this); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.Start(this, routine, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.Start(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = PlayerLoop.Find(GetType(), methodName);
 			object[] args = m.GetParameters().Length == 0 ? new object[0] : new object[] { value };
-			return PlayerLoop.Start(this, (IEnumerator)m.Invoke(this, args), methodName);
+			return PlayerLoop.Start(this, (IEnumerator)m.Invoke(this, args));
 		}
-		public void StopCoroutine(string methodName) { PlayerLoop.coroutines.RemoveAll(c => c.owner == (object)this && c.method == methodName); }
-		public void StopAllCoroutines() { PlayerLoop.coroutines.RemoveAll(c => c.owner == (object)this); }
 	}
 
 	public class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal string method;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal float waitUntil;
 		internal Coroutine waitFor;

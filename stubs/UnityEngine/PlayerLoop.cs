@@ -78,8 +78,8 @@ namespace UnityEngine
 		{
 			MonoBehaviour m = c as MonoBehaviour;
 			if (m == null || !c.gameObject.activeInHierarchy) return;
-			if (!m.awoken) { m.awoken = true; Call(m, "Awake", null, false); }
-			if (m.enabled && c.gameObject.activeInHierarchy) Call(m, "OnEnable", null, false);
+			if (!m.awoken) { m.awoken = true; Call(m, "Awake", null); }
+			if (m.enabled && c.gameObject.activeInHierarchy) Call(m, "OnEnable", null);
 		}
 
 		internal static void Deactivate(GameObject go)
@@ -91,7 +91,7 @@ namespace UnityEngine
 				MonoBehaviour m = c as MonoBehaviour;
 				if (m == null) continue;
 				coroutines.RemoveAll(r => r.owner == (object)m);
-				if (m.enabled && m.awoken) Call(m, "OnDisable", null, false);
+				if (m.enabled && m.awoken) Call(m, "OnDisable", null);
 			}
 		}
 
@@ -107,7 +107,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a method by name; an exception is logged, as the engine does, and the caller goes on.</summary>
-		internal static bool Call(object target, string name, object arg, bool withArg)
+		internal static bool Call(object target, string name, object arg)
 		{
 			MethodInfo m = Find(target.GetType(), name);
 			if (m == null) return false;
@@ -116,9 +116,9 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string method)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine c = new Coroutine { owner = owner, method = method, startFrame = Time.frameCount };
+			Coroutine c = new Coroutine { owner = owner, startFrame = Time.frameCount };
 			c.stack.Push(routine);
 			coroutines.Add(c);
 			Step(c);
@@ -154,14 +154,14 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in list)
 			{
 				if (m.destroyed || !m.enabled || !m.gameObject.activeInHierarchy) continue;
-				if (!m.started) { m.started = true; Call(m, "Start", null, false); }
-				if (!m.destroyed && m.enabled && m.gameObject.activeInHierarchy) Call(m, "Update", null, false);
+				if (!m.started) { m.started = true; Call(m, "Start", null); }
+				if (!m.destroyed && m.enabled && m.gameObject.activeInHierarchy) Call(m, "Update", null);
 			}
 			foreach (Pending p in invokes.ToArray())
 			{
 				if (p.due > Time.fixedTime) continue;
 				invokes.Remove(p);
-				if (!p.owner.destroyed) Call(p.owner, p.method, null, false);
+				if (!p.owner.destroyed) Call(p.owner, p.method, null);
 			}
 			foreach (Coroutine c in coroutines.ToArray())
 			{
@@ -194,8 +194,8 @@ namespace UnityEngine
 
 		static void Touch((Collider, Collider) pair, string message)
 		{
-			foreach (Component c in pair.Item1.gameObject.components.ToArray()) Call(c, message, pair.Item2, true);
-			foreach (Component c in pair.Item2.gameObject.components.ToArray()) Call(c, message, pair.Item1, true);
+			foreach (Component c in pair.Item1.gameObject.components.ToArray()) Call(c, message, pair.Item2);
+			foreach (Component c in pair.Item2.gameObject.components.ToArray()) Call(c, message, pair.Item1);
 		}
 
 		static void Flush()
@@ -217,7 +217,7 @@ namespace UnityEngine
 					else
 					{
 						Component c = (Component)o;
-						if (c is MonoBehaviour && ((MonoBehaviour)c).enabled && c.gameObject.activeInHierarchy) Call(c, "OnDisable", null, false);
+						if (c is MonoBehaviour && ((MonoBehaviour)c).enabled && c.gameObject.activeInHierarchy) Call(c, "OnDisable", null);
 						c.gameObject.components.Remove(c);
 						c.destroyed = true;
 					}

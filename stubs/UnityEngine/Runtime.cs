@@ -115,7 +115,7 @@ namespace UnityEngine
 	/// <summary>Reads files under the Resources folder; prefabs the host registered; else a blank placeholder (missing art).</summary>
 	public static class Resources
 	{
-		public static string Root = Environment.GetEnvironmentVariable("GAME_RESOURCES") ?? Path.Combine(AppContext.BaseDirectory, "Resources");
+		public static string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 		static Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
 		/// <summary>Makes the object tree an asset that Load returns; it leaves the scene.</summary>
@@ -232,9 +232,8 @@ namespace UnityEngine
 	/// <summary>The level loader's download branch, which its own flag keeps off; it fetches nothing.</summary>
 	public class WWW
 	{
-		public string url;
 		public string text = string.Empty;
-		public WWW(string url) { this.url = url; }
+		public WWW(string url) { }
 	}
 
 	public class AndroidJavaClass
