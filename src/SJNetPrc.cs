@@ -7,8 +7,8 @@ using UnityEngine;
 
 /// <summary>
 /// The TCP client of the game server. Each request connects, sends one framed packet, and its
-/// connection's receive thread puts the answer (a 6-byte header, then its body) into m_RecvPacket, where
-/// Net.ReceiveGamePlayData picks it up. The server's host and port are settings:
+/// connection's receive thread puts the answer (a 6-byte header, then its body) into
+/// m_RecvPacket, where Net.ReceiveGamePlayData picks it up. The server's host and port are settings:
 /// GAME_SERVER_HOST and GAME_SERVER_PORT, this machine by default.
 /// </summary>
 public class SJNetPrc
