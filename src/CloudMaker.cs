@@ -21,13 +21,13 @@ public class CloudMaker : MonoBehaviour {
 
 		delayTime += Time.deltaTime;
 
-		// Adds one cloud about every second; the timer resets to zero instead of subtracting, so
-		// leftover time is lost.
+		// Adds one cloud under the maker about every second; the timer resets to zero instead of
+		// subtracting, so leftover time is lost.
 		if(delayTime >1)
 		{
 			delayTime =0;
 
-		NGUITools.AddChild(Cloud);
+		NGUITools.AddChild(gameObject, Cloud);
 		}
 	}
 }

@@ -21,8 +21,7 @@ public class DrillKillCoin : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Every 2 s the digits are hidden completely; a DrillKill call does not reset this timer,
-        // so a new number can be cut short.
+        // 2 s after the last DrillKill the digits are hidden completely.
         DelayTime += Time.deltaTime;
         if(DelayTime >= 2f)
         {
@@ -46,6 +45,7 @@ public class DrillKillCoin : MonoBehaviour {
     /// </summary>
     public void DrillKill(int Coin)
     {
+        DelayTime = 0;
 
         for (int i = 0; i < 4; i++)
         {

@@ -47,6 +47,7 @@ public class FishAnimation : MonoBehaviour
     private bool TexCheck;
     private bool hidecheck;
     public bool DieChecker; 
+    private bool ShieldCheck;
 
     private int myType;
     private float FirstRotZ;
@@ -134,6 +135,7 @@ public class FishAnimation : MonoBehaviour
             transform.position = vBackPos;
             transform.rotation = qBackRot;
             _moveType = MoveType.RIGHT_SWIM;
+            ShieldCheck = false;
             InGameManager.Instance.nTotalFishingCount = 0;
         }
         // FishSpeed is divided by 10. For example, a table speed of 15 moves the fish 1.5 units
@@ -146,8 +148,8 @@ public class FishAnimation : MonoBehaviour
 
             // itemChecker[0] turns on the pull toward the hook. Inside 1.3 units the fish is
             // lerped toward the needle, and inside 0.7 units it is hooked straight away, without
-            // waiting for a trigger contact.
-            if (InGameManager.Instance.FishingUpState() && InGameInfo.itemChecker[0])
+            // waiting for a trigger contact. A fish the shield has kept off is not pulled again.
+            if (InGameManager.Instance.FishingUpState() && InGameInfo.itemChecker[0] && !ShieldCheck)
             {
                 float dist = Vector3.Distance(transform.position, NeedleManager.Instance.NeedleObject.transform.position);
                 if (dist < 1.3f)
@@ -496,6 +498,7 @@ public class FishAnimation : MonoBehaviour
                 EffectSound.Instance.music_play_on_Shot(2);
             }
             InGameInfo.Instance.nShield--;
+            ShieldCheck = true;
             return;
         }
         // Only the first speed-up fish caught sets UpSpeedTime. Later catches do not overwrite a
@@ -634,6 +637,7 @@ public class FishAnimation : MonoBehaviour
             GameObject go = (GameObject)Instantiate(Resources.Load("GARNEREL_UI/PF_Ef_fish_dead"));
             go.transform.position = transform.position;
             transform.position = new Vector3(1000, 1000, 0);
+            _moveType = MoveType.NONE;
             //콤보 때문에 중복 적용되지 않게..
             if(DieChecker == false)
             {

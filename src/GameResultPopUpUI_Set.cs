@@ -29,6 +29,7 @@ public class GameResultPopUpUI_Set : MonoBehaviour {
 	private float WaitTime4 = 4f;
 	private float WaitTime5 = 3f;	//팡파레 코인 이펙트 재생되는 시점
 
+	private bool getCoinStartCheck = false;
 	private bool getCoinStopCheck = false;
 	private bool sumCoinStopCheck = false;
 
@@ -158,13 +159,14 @@ public class GameResultPopUpUI_Set : MonoBehaviour {
 		// digits 234567.
 		int temp = nSumCoin.ToString().Length;
 
+		LengthPivot = 0;
 		if(temp > 6)
 		{
 			LengthPivot = temp - 6;
 		}
 
-		// LengthPivot keeps its value across showings unless overwritten; for totals of six digits
-		// or fewer it must be 0 for this slice to start at the first digit.
+		// For totals of six digits or fewer LengthPivot is 0, so this slice starts at the first
+		// digit.
 		if(nSumCoin > 99999)
 		{
 			SumCoinCHAR[0] = char.Parse(nSumCoin.ToString().Substring(LengthPivot+0,1));
@@ -221,6 +223,7 @@ public class GameResultPopUpUI_Set : MonoBehaviour {
 		}
 
 		SlotDelayTime = 0f;
+		getCoinStartCheck = false;
 		getCoinStopCheck = false;
 		sumCoinStopCheck = false;
 
@@ -246,10 +249,10 @@ public class GameResultPopUpUI_Set : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		SlotDelayTime += Time.deltaTime;
-		// The check stays true every frame after the first second, so GetCoin is restarted each
-		// frame; the per-digit stop calls are repeated.
-		if(SlotDelayTime >= WaitTime3)
+		// GetCoin starts once, a second after the popup opens.
+		if(!getCoinStartCheck && SlotDelayTime >= WaitTime3)
 		{
+			getCoinStartCheck = true;
 			StartCoroutine("GetCoin");
 		}
 		

@@ -220,10 +220,9 @@ public class InGameUIManager : MonoBehaviour
         {
             if (GameData_GARNEREL.Instance.FeverCount > 0)
             {
-                // During fever the gauge drains 5 per frame, so the drain rate depends on frame
-                // rate. It can go below zero if FeverCount isn't a multiple of 5, because only > 0
-                // is checked.
-                GameData_GARNEREL.Instance.FeverCount -= 5;
+                // During fever the gauge drains 300 a second (5 a frame at 60 frames a second) and
+                // stops at zero.
+                GameData_GARNEREL.Instance.FeverCount = Math.Max(0, GameData_GARNEREL.Instance.FeverCount - (int)Math.Round(300 * Time.deltaTime));
             }
             FeverLabel.text = string.Empty;
             
@@ -317,9 +316,8 @@ public class InGameUIManager : MonoBehaviour
         }
         else if (InGameManager.Instance.bSkying)
         {
-            // This uses myStage while the dive branch uses playStage, so the two conditions can
-            // disagree.
-            if (GameData_GARNEREL.Instance.myStage < 6)
+            // The same stage check as the dive's, so the arrows shown then are hidden here.
+            if (GameData_GARNEREL.Instance.playStage < 6)
             {
                 Arrows.SetActive(false);
             }

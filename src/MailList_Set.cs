@@ -14,9 +14,12 @@ public class MailList_Set : MonoBehaviour {
 	
     public void MailOpen()
     {
-        // Every open starts again from index 0 with a first batch of 10.
+        // Every open starts again from index 0 with a first batch of 10, and batches are made
+        // again as the camera scrolls from the top.
         MakeStart = 0;
         MakeEnd = 10;
+        MakeDirection = -1.0f;
+        makeChecker = true;
         MakeList();
         transform.parent.parent.GetComponent<UIAnchor>().enabled = true;
         Invoke("AnOff", 0.005f);

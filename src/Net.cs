@@ -125,7 +125,7 @@ public class Net : MonoBehaviour
 		bw.Write( num );
 	}
 	
-	public static void ReadString( System.IO.BinaryReader br, string str, int size )
+	public static void ReadString( System.IO.BinaryReader br, ref string str, int size )
 	{
 		str	=	ExtendedTrim( Encoding.GetEncoding("euc-kr").GetString(br.ReadBytes(size) ) );
 	}
@@ -133,7 +133,10 @@ public class Net : MonoBehaviour
 	public static void WriteString( System.IO.BinaryWriter bw, string str, int size )
 	{
 		if( str.Length < 1 )
+		{
+			bw.Write( new byte[size] );
 			return;
+		}
 		
 		byte[]	bByte = new byte[size];
 		
@@ -176,7 +179,6 @@ public class Net : MonoBehaviour
 				if( RecvList.Count > 0 )
 				{
 					sbp = RecvList[0];
-					SJNetPrc.Instance.m_RecvPacketMng.ReturnObj( sbp );
 					RecvList.Remove( sbp );
 					bConnect = false;
 				}
@@ -187,6 +189,7 @@ public class Net : MonoBehaviour
 				break;
 			
 			ProcessReceivePacket(sbp.m_br, sbp.kind, sbp.size, sbp.result);
+			SJNetPrc.Instance.m_RecvPacketMng.ReturnObj( sbp );
 		}
 	}
 	public static bool bConnect = false;

@@ -79,16 +79,16 @@ public class NewBookUI_Set : MonoBehaviour {
 
     }
     /// <summary>
-    /// Shows the box on cell 0 and hides the one on SelectNum. If SelectNum is 0, the second step
-    /// hides it again.
+    /// Hides the box on SelectNum and shows the one on cell 0, which is then the selection.
     /// </summary>
     void resetItem()
     {
-        GameObject o = GameObject.Find("NewBookAnchor/BookList_New/BookTable1/" + 0 + "/SelectBox");
-        o.GetComponent<UISprite>().alpha = 1;
-
-        o = GameObject.Find("NewBookAnchor/BookList_New/BookTable1/" + SelectNum + "/SelectBox");
+        GameObject o = GameObject.Find("NewBookAnchor/BookList_New/BookTable1/" + SelectNum + "/SelectBox");
         o.GetComponent<UISprite>().alpha = 0;
+
+        o = GameObject.Find("NewBookAnchor/BookList_New/BookTable1/" + 0 + "/SelectBox");
+        o.GetComponent<UISprite>().alpha = 1;
+        SelectNum = 0;
 
     }
 }

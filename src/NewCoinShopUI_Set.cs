@@ -141,6 +141,7 @@ public class NewCoinShopUI_Set : MonoBehaviour {
 
 	void VIPBuy(){
 
+		GameData_GARNEREL.Instance.VIPTime = 29;
 		if(GameData_GARNEREL.Instance.VIPTime < 0){
 			if(GameData_GARNEREL.Instance.Language == "Korea"){
 				VIPSprite.spriteName = "VIPNoneIMG_kr";
@@ -160,7 +161,6 @@ public class NewCoinShopUI_Set : MonoBehaviour {
 		}
 
 		GameData_GARNEREL.Instance.Coin += CoinShopData.Find (item => item.Idx == "71001").Coin;
-		GameData_GARNEREL.Instance.VIPTime = 29;
 		VIPTimeLabel.text = StringInfoData.Find (item => item.id == 90211).Title+GameData_GARNEREL.Instance.VIPTime+StringInfoData.Find (item => item.id == 90214).Title;
 
 		if(GameData_GARNEREL.Instance.ingamestate){

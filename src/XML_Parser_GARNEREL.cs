@@ -490,15 +490,14 @@ public class XML_Parser_GARNEREL : MonoBehaviour
 				
 				if(str == "rating")
 				{
-					// Parsed with the device's current culture, so the decimal separator read here
-					// follows its locale.
-					rouletteTable.Rating = (float)System.Convert.ToDouble(node.InnerText);		
+					// The table writes decimals with a dot, whatever the device's locale.
+					rouletteTable.Rating = (float)System.Convert.ToDouble(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);		
 				}
 				
 				else if(str == "reward")
 				{
 					
-					rouletteTable.Reward = (float)System.Convert.ToDouble(node.InnerText);	
+					rouletteTable.Reward = (float)System.Convert.ToDouble(node.InnerText, System.Globalization.CultureInfo.InvariantCulture);	
 				}
 				
 				else if(str == "descript")

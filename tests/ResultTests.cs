@@ -25,7 +25,9 @@ public class ResultTests
 			PlayRound(play);
 			int earned = GameData_GARNEREL.Instance.Get_Coin;
 			Assert.True(GameData_GARNEREL.Instance.StageClearState);
-			play.Do("wait 6", "click 5YesButton", "wait 0.1");
+			play.Do("wait 6");
+			Assert.False(GameObject.Find("GetCoinNum0").GetComponent<TweenScale>().enabled);
+			play.Do("click 5YesButton", "wait 0.1");
 			Assert.Equal("미션 성공", Text("1MissionResultUI2/MissionResultInfoTitleLabel"));
 			Assert.Equal(1100 + earned, GameData_GARNEREL.Instance.Coin);
 			play.Do("click 1MissionResultUI2/1NextStageStartButton", "wait 0.1");
@@ -53,6 +55,7 @@ public class ResultTests
 			StageInfo.MissionData[0].target = new[] { "40008" };
 			try
 			{
+				play.Server.Users[0].Coin = GameData_GARNEREL.Instance.Coin = 1000180;
 				PlayRound(play, "DrillItem", "ShieldItem");
 				Assert.False(GameData_GARNEREL.Instance.StageClearState);
 				play.Do("click 5YesButton", "wait 2", "click 5YesButton", "wait 0.1");
@@ -69,6 +72,14 @@ public class ResultTests
 				Assert.DoesNotContain(true, InGameInfo.itemChecker);
 				Assert.Null(GameObject.Find("DrillButton"));
 				Assert.Equal(0, InGameInfo.Instance.nShield);
+
+				play.Server.Users[0].Coin = GameData_GARNEREL.Instance.Coin = 100000;
+				play.Do("touch down 360 640", "touch up 360 640");
+				Assert.True(play.Until(() => InGameManager.Instance.SkyingState(), 10f));
+				Rounds.ShootAll(play);
+				play.Do("wait 6");
+				Assert.Contains("SumCoinNum0: [finish_0_1]", play.Screen);
+				Assert.Empty(PlayerLoop.Errors);
 			}
 			finally
 			{

@@ -134,6 +134,8 @@ public class RoundTests
 			Assert.NotNull(GameObject.Find("GameResultPopup"));
 			Assert.True(Book_Info.BookData1.Sum(b => b.Catch) > 0);
 			Assert.Contains("ComboObj/Combo1: [Combo_", play.Screen);
+			play.Do("wait 0.1");
+			Assert.All(GameObject.Find("Fish").GetComponentsInChildren<FishAnimation>().Where(f => f.DieChecker), f => Assert.Equal(1000f, f.transform.position.y));
 			Assert.Empty(PlayerLoop.Errors);
 		}
 	}
@@ -180,6 +182,26 @@ public class RoundTests
 			play.Do("wait 10.5");
 			Assert.False(InGameInfo.Instance.bFeverStart);
 			Assert.Equal(0, GameData_GARNEREL.Instance.FeverCount);
+		}
+	}
+
+	[Fact]
+	public void TheShrimpStopsPullingAFishTheShieldKeptOff()
+	{
+		using (Play play = new Play())
+		{
+			play.Lobby();
+			Rounds.EnterStage(play);
+			Rounds.StartRound(play, "ShieldItem", "ShrimpItem", "DrillItem");
+			play.Do("touch down 360 640", "touch up 360 640", "click DrillButton");
+			Assert.True(play.Until(() => InGameInfo.Instance.nShield == 0, 10f));
+			Assert.True(InGameManager.Instance.FishingUpState());
+			Vector3 needle = NeedleManager.Instance.NeedleObject.transform.position;
+			FishManager kept = GameObject.Find("Fish").GetComponentsInChildren<FishManager>().OrderBy(f => Vector3.Distance(f.transform.position, needle)).First();
+			float y = kept.transform.position.y;
+			play.Do("wait 0.05");
+			Assert.True(kept.GetComponent<BoxCollider>().enabled);
+			Assert.Equal(y, kept.transform.position.y);
 		}
 	}
 

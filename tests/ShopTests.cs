@@ -84,6 +84,7 @@ public class ShopTests
 				Assert.Equal(1100 + 3300, play.Server.Users[0].Coin);
 				play.Do("click VIPButton", "click VIPBuyPopup/YesButton", "wait 0.1");
 				Assert.True(GameData_GARNEREL.Instance.VIPMode);
+				Assert.Contains("VIPSprite: [VIPUseIMG_kr]", play.Screen);
 				Assert.Equal(1100 + 3300 + 3000, GameData_GARNEREL.Instance.Coin);
 				play.Do("click VIPButton", "wait 0.1");
 				Assert.NotNull(GameObject.Find("VIPUsePopup"));
