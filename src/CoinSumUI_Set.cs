@@ -180,8 +180,7 @@ public class CoinSumUI_Set : MonoBehaviour
 	}
 	int Coin_Coint (int Coin)
 	{
-		int Coin_Count = Coin.ToString().Length; 
-		return Coin_Count;
+		return Coin.ToString().Length;
 	}
 	void ButtonClick( string name )
 	{

@@ -281,7 +281,7 @@ public class FishAnimation : MonoBehaviour
             nRotationType = Random.Range(-2, 2);
             // Launch speed falls as weight rises. For example, weight 100 gives 5 and weight 50
             // gives 10. A weight of 0 gives an infinite speed.
-            fJumpSpeed = 5 * (100 / (float)transform.GetComponent<FishManager>().weight);
+            fJumpSpeed = 5 * (100 / transform.GetComponent<FishManager>().weight);
             fDownSpeed = Random.Range(10f, 50f) / 10.0f;
             _lrType = (LRType)Random.Range(0, 2);
             fLSpeed = Random.Range(1f, 30f) / 10.0f;

@@ -74,9 +74,8 @@ public class MailItem_Set : MonoBehaviour {
     {
         if(name == "MailYesButton")
         {
-            // This holds Idx, set in Itemset.
-            string ixd = this.transform.name.ToString();
-            Net.Send_MailReceive(ixd);
+            // The name holds Idx, set in Itemset.
+            Net.Send_MailReceive(this.transform.name);
         }
     }
 }

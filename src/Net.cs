@@ -87,9 +87,7 @@ public class Net : MonoBehaviour
 	
 	public static byte[] readBytes( System.IO.BinaryReader br, int mbyte )
 	{	
-		byte[] temp = new byte[ mbyte ];
-	
-		temp = br.ReadBytes( mbyte );
+		byte[] temp = br.ReadBytes( mbyte );
 		
 		List<byte> tempTempList = new List<byte>();
 		
@@ -420,10 +418,8 @@ public class Net : MonoBehaviour
 	public static void Send_UserCheck() //게임 접속시 Imei 정보를 보냄.
 	{
 		string	imei		= GameData_GARNEREL.Instance.IMEINumber;
-		int version = Ver;
 		
 		ushort pSize		=	0;
-		ushort tempSize		=	0;
 		
 		ushort imeiSize		=	20;
 		
@@ -435,15 +431,13 @@ public class Net : MonoBehaviour
 			pSize	+=	imeiSize;
 			pSize	+=	4;					// 버전확인.
 			
-			tempSize = pSize;
-			         
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
 			byte [] TempBuff = new byte[imeiSize];
 	     	
 			Encoding.GetEncoding(949).GetBytes( imei, 0, imei.Length, TempBuff, 0 );
 	     	
-			WirteHeader( bw, tempSize, ( ushort )NetworkEventType.UserCheck,0 );
+			WirteHeader( bw, pSize, ( ushort )NetworkEventType.UserCheck,0 );
 	     
 			if( bCrypt )
 			{
@@ -456,7 +450,7 @@ public class Net : MonoBehaviour
 				bwBuff.Write( TempBuff );
 			
 				
-				bwBuff.Write( version );
+				bwBuff.Write( Ver );
 				bBuff		=	Crypt.Encrypt( bBuff, pSize );
 				bw.Write( bBuff );
 				
@@ -468,10 +462,10 @@ public class Net : MonoBehaviour
 			{
 				bw.Write( issue_mode_check );
 	     		bw.Write( TempBuff );
-				bw.Write( version );
+				bw.Write( Ver );
 				
 			}
-			Debug.Log( ( NetworkEventType )NetworkEventType.UserCheck +", DBnum : " + issue_mode_check + ", Version"+ version);
+			Debug.Log( NetworkEventType.UserCheck +", DBnum : " + issue_mode_check + ", Version"+ Ver);
 			SJNetPrc.Instance.SendTCPServer_Buff( pSize + HEADER_PACKET_SIZE );
 		}
 	}
@@ -566,7 +560,6 @@ public class Net : MonoBehaviour
 	{
 		
 		ushort pSize			=	0;
-		ushort tempSize			=	0;
 		ushort issue_check 		=	0;
 		ulong idx =	( ulong )GameData_GARNEREL.Instance.UserIndex;
 		
@@ -580,11 +573,9 @@ public class Net : MonoBehaviour
 			pSize	+=	8;
 			pSize 	+=	2;
 			
-			tempSize = pSize;
-			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			 
-			WirteHeader( bw, tempSize, ( ushort )NetworkEventType.TutoEnd ,0);
+			WirteHeader( bw, pSize, ( ushort )NetworkEventType.TutoEnd ,0);
 	     	
 			if( bCrypt )
 			{
@@ -611,7 +602,7 @@ public class Net : MonoBehaviour
 	     	
 			}
 			
-			Debug.Log( ( NetworkEventType )NetworkEventType.UserRegister +", DBnum : " + issue_check + ", UsIndex : " + idx + ", tuto" + tuto );
+			Debug.Log( NetworkEventType.UserRegister +", DBnum : " + issue_check + ", UsIndex : " + idx + ", tuto" + tuto );
 			
 			SJNetPrc.Instance.SendTCPServer_Buff( pSize + HEADER_PACKET_SIZE );
 		}
@@ -629,7 +620,6 @@ public class Net : MonoBehaviour
 	{
 		
 		ushort pSize			=	0;
-		ushort tempSize			=	0;
 		ushort issue_check 		=	0;
 		ulong idx =	( ulong )GameData_GARNEREL.Instance.UserIndex;
 		
@@ -643,11 +633,9 @@ public class Net : MonoBehaviour
 			pSize	+=	8;
 
 			
-			tempSize = pSize;
-			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			 
-			WirteHeader( bw, tempSize, ( ushort )NetworkEventType.UserRegister,0 );
+			WirteHeader( bw, pSize, ( ushort )NetworkEventType.UserRegister,0 );
 	     	
 			if( bCrypt )
 			{
@@ -942,7 +930,6 @@ public class Net : MonoBehaviour
 		else{Debug.Log(RouletteTableInfo.RouletteTableData[roulletType].Idx);
 			Roullet_type = ushort.Parse(RouletteTableInfo.RouletteTableData[roulletType].Idx) ;
 		}
-		int	Get_Coin			= get_coin;
 		
 		lock( SJNetPrc.Instance.m_SyncPacket )
 		{
@@ -970,7 +957,7 @@ public class Net : MonoBehaviour
 				bwBuff.Write( Game_stage);
 				bwBuff.Write( Roullet_check );
 				bwBuff.Write( Roullet_type );
-				bwBuff.Write( Get_Coin );
+				bwBuff.Write( get_coin );
 	     		
 				bBuff		= Crypt.Encrypt( bBuff, pSize );
 				bw.Write( bBuff );
@@ -986,7 +973,7 @@ public class Net : MonoBehaviour
 				bw.Write( Game_stage);
 				bw.Write( Roullet_check );
 				bw.Write( Roullet_type );
-				bw.Write( Get_Coin );
+				bw.Write( get_coin );
 	     	
 			
 			}
@@ -1063,7 +1050,6 @@ public class Net : MonoBehaviour
 		ushort pSize				=	0;
 		ushort issue_check			=	0;
 		ulong UserIndex				= ( ulong )GameData_GARNEREL.Instance.UserIndex;
-		string GetNick = Nick;
 		
 		lock( SJNetPrc.Instance.m_SyncPacket )
 		{
@@ -1074,7 +1060,7 @@ public class Net : MonoBehaviour
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			byte [] nickBuff = new byte[20];
 			
-			Encoding.GetEncoding(949).GetBytes( GetNick, 0, GetNick.Length, nickBuff, 0 );
+			Encoding.GetEncoding(949).GetBytes( Nick, 0, Nick.Length, nickBuff, 0 );
 		
 			WirteHeader( bw, pSize, ( ushort )NetworkEventType.ChNick  ,0);
 		     
@@ -1428,7 +1414,6 @@ public class Net : MonoBehaviour
 		NetState.itemIdex = itemIdex;
 		NetState.type = type;
 		ushort pSize			=	0;
-		ushort tempSize			=	0;
 		ushort issue_check		=	0;
 		ulong UserIndex			= ( ulong )GameData_GARNEREL.Instance.UserIndex;
 		long item_idex 			= itemIdex;
@@ -1440,11 +1425,10 @@ public class Net : MonoBehaviour
 			pSize += (ushort)sizeof( ulong );
 			pSize += (ushort)sizeof( ulong );
 			pSize += (ushort)sizeof( ushort );
-			tempSize = pSize;
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
-			WirteHeader( bw, tempSize, ( ushort )NetworkEventType.GunChange,0 );
+			WirteHeader( bw, pSize, ( ushort )NetworkEventType.GunChange,0 );
 			
 			if( bCrypt )
 			{
@@ -1634,16 +1618,10 @@ public class Net : MonoBehaviour
 	
 	public static void Send_EndGame( int stage )
 	{
-		short pSize				=	0;
-		ulong UserIndex			= ( ulong )GameData_GARNEREL.Instance.UserIndex;
-		
 	}
 	
 	public static void Send_GameStartInfo()
 	{
-		short pSize				=	0;
-		ulong UserIndex			= ( ulong )GameData_GARNEREL.Instance.UserIndex;
-
 	}
 	
 	
