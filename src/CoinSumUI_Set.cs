@@ -178,7 +178,7 @@ public class CoinSumUI_Set : MonoBehaviour
 		SumCoinArr[5] = Sum_Coin / 1;
 		Sum_Coin -= (SumCoinArr[5] * 1);
 	}
-	int Coin_Coint (int Coin)
+	int Coin_Count (int Coin)
 	{
 		return Coin.ToString().Length;
 	}

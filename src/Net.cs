@@ -104,7 +104,7 @@ public class Net : MonoBehaviour
 	
 ////////////////////// Write Util ///////////////////
 	
-	public static void WirteHeader( System.IO.BinaryWriter bw, ushort size, ushort kind, ushort result )
+	public static void WriteHeader( System.IO.BinaryWriter bw, ushort size, ushort kind, ushort result )
 	{
 		Debug.Log("Send : " + ( NetworkEventType )kind );
 		SJNetPrc.Instance.ConnectServer(0);
@@ -114,7 +114,7 @@ public class Net : MonoBehaviour
 		bw.Write( result );
 	}
 	
-	public static void DBWirteHeader( System.IO.BinaryWriter bw, ushort size, ushort kind, ushort result, ushort num )
+	public static void DBWriteHeader( System.IO.BinaryWriter bw, ushort size, ushort kind, ushort result, ushort num )
 	{
 		size	+=	2;
 		bw.Write( size );
@@ -359,7 +359,7 @@ public class Net : MonoBehaviour
 			pSize	+=	8;
 			
 			
-			WirteHeader( bw, pSize,(ushort)NetworkEventType.StartItem,0 );
+			WriteHeader( bw, pSize,(ushort)NetworkEventType.StartItem,0 );
 			
 			if( bCrypt )
 			{
@@ -437,7 +437,7 @@ public class Net : MonoBehaviour
 	     	
 			Encoding.GetEncoding(949).GetBytes( imei, 0, imei.Length, TempBuff, 0 );
 	     	
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.UserCheck,0 );
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.UserCheck,0 );
 	     
 			if( bCrypt )
 			{
@@ -515,7 +515,7 @@ public class Net : MonoBehaviour
 			Encoding.GetEncoding(949).GetBytes( id, 0, id.Length, TempBuff, 0 );
 	     	Encoding.GetEncoding(949).GetBytes( imei, 0, imei.Length, bytePass, 0 );
 	     	
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.UserNick,0 );
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.UserNick,0 );
 	     	
 			if( bCrypt )
 			{
@@ -575,7 +575,7 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			 
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.TutoEnd ,0);
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.TutoEnd ,0);
 	     	
 			if( bCrypt )
 			{
@@ -635,7 +635,7 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			 
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.UserRegister,0 );
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.UserRegister,0 );
 	     	
 			if( bCrypt )
 			{
@@ -717,7 +717,7 @@ public class Net : MonoBehaviour
 			
 			pSize += 2; 
 			pSize += (ushort)sizeof( ulong );
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.Attend ,0);
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.Attend ,0);
 			
 			if( bCrypt )
 			{
@@ -773,7 +773,7 @@ public class Net : MonoBehaviour
 			
 			pSize += 2; 
 			pSize += (ushort)sizeof( ulong );
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.Mail, 0);
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.Mail, 0);
 			
 			if( bCrypt )
 			{
@@ -852,7 +852,7 @@ public class Net : MonoBehaviour
 			pSize += 2; 
 			pSize += (ushort)sizeof( ulong );
 			pSize += (ushort)sizeof( int );
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.MailReceive, 0);
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.MailReceive, 0);
 			
 			if( bCrypt )
 			{
@@ -897,8 +897,8 @@ public class Net : MonoBehaviour
 
 				GameObject grid = GameObject.Find("MailAnchor/MailList/MailTable");
 				GameObject.Find("MailPopup").SendMessage("MailCountReParse");
-				GameObject delelteLbl = GameObject.Find("MailAnchor/MailList/MailTable/"+idx.ToString());				
-				UnityEngine.Object.Destroy(delelteLbl);
+				GameObject mailRow = GameObject.Find("MailAnchor/MailList/MailTable/"+idx.ToString());				
+				UnityEngine.Object.Destroy(mailRow);
 				
 				GameObject.Find("MailListCamera").transform.position = new Vector3(0,0,0);
 				GameObject.Find("_UIManager").SendMessage("MailPush");
@@ -943,7 +943,7 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.GameResult, 0);
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.GameResult, 0);
 			
 			if( bCrypt )
 			{
@@ -1062,7 +1062,7 @@ public class Net : MonoBehaviour
 			
 			Encoding.GetEncoding(949).GetBytes( Nick, 0, Nick.Length, nickBuff, 0 );
 		
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.ChNick  ,0);
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.ChNick  ,0);
 		     
 			if( bCrypt )
 			{
@@ -1130,7 +1130,7 @@ public class Net : MonoBehaviour
 			
 			
 		
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.InvenCheck ,0);
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.InvenCheck ,0);
 		     
 			if( bCrypt )
 			{
@@ -1200,7 +1200,7 @@ public class Net : MonoBehaviour
 			
 			
 		
-			WirteHeader( bw, pSize, (ushort)NetworkEventType.FishListLoad ,0);
+			WriteHeader( bw, pSize, (ushort)NetworkEventType.FishListLoad ,0);
 		     
 			if( bCrypt )
 			{
@@ -1268,7 +1268,7 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.FishList ,0);
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.FishList ,0);
 		     
 			if( bCrypt )
 			{
@@ -1354,7 +1354,7 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
-			WirteHeader( bw, tempSize, ( ushort )NetworkEventType.BuyItem,0 );
+			WriteHeader( bw, tempSize, ( ushort )NetworkEventType.BuyItem,0 );
 			
 			if( bCrypt )
 			{
@@ -1428,7 +1428,7 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
-			WirteHeader( bw, pSize, ( ushort )NetworkEventType.GunChange,0 );
+			WriteHeader( bw, pSize, ( ushort )NetworkEventType.GunChange,0 );
 			
 			if( bCrypt )
 			{
@@ -1482,7 +1482,7 @@ public class Net : MonoBehaviour
 			
 			pSize += ( ushort )sizeof( short );
 			pSize += ( ushort )sizeof( short );
-			WirteHeader( bw, pSize,(ushort)NetworkEventType.CoinList ,0);
+			WriteHeader( bw, pSize,(ushort)NetworkEventType.CoinList ,0);
 		     
 			if( bCrypt )
 			{
@@ -1562,7 +1562,7 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
-			WirteHeader( bw, tempSize, ( ushort )NetworkEventType.CoinBuy, 0);
+			WriteHeader( bw, tempSize, ( ushort )NetworkEventType.CoinBuy, 0);
 			
 			if( bCrypt )
 			{
@@ -1655,7 +1655,7 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
-			WirteHeader( bw, pSize,(ushort)NetworkEventType.WebCash, 0);
+			WriteHeader( bw, pSize,(ushort)NetworkEventType.WebCash, 0);
 		     
 			if( bCrypt )
 			{
