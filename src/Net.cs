@@ -89,17 +89,17 @@ public class Net : MonoBehaviour
 	{	
 		byte[] temp = br.ReadBytes( mbyte );
 		
-		List<byte> tempTempList = new List<byte>();
+		List<byte> byteList = new List<byte>();
 		
 		for( int i = 0; i < mbyte; i++ )
 		{
 			if( temp[i] == 0 )
 				break;
 				else
-					tempTempList.Add( temp[i] );
+					byteList.Add( temp[i] );
 		}
 		
-		return tempTempList.ToArray();
+		return byteList.ToArray();
 	}
 	
 ////////////////////// Write Util ///////////////////
@@ -433,9 +433,9 @@ public class Net : MonoBehaviour
 			
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
 			
-			byte [] TempBuff = new byte[imeiSize];
+			byte [] imeiBuff = new byte[imeiSize];
 	     	
-			Encoding.GetEncoding(949).GetBytes( imei, 0, imei.Length, TempBuff, 0 );
+			Encoding.GetEncoding(949).GetBytes( imei, 0, imei.Length, imeiBuff, 0 );
 	     	
 			WriteHeader( bw, pSize, ( ushort )NetworkEventType.UserCheck,0 );
 	     
@@ -447,7 +447,7 @@ public class Net : MonoBehaviour
 				
 				bwBuff.Write( issue_mode_check );
 	     	
-				bwBuff.Write( TempBuff );
+				bwBuff.Write( imeiBuff );
 			
 				
 				bwBuff.Write( Ver );
@@ -461,7 +461,7 @@ public class Net : MonoBehaviour
 			else
 			{
 				bw.Write( issue_mode_check );
-	     		bw.Write( TempBuff );
+	     		bw.Write( imeiBuff );
 				bw.Write( Ver );
 				
 			}
@@ -509,10 +509,10 @@ public class Net : MonoBehaviour
 			pSize	+=	20;
 		
 			BinaryWriter bw = SJNetPrc.Instance.GetTCP_Buff();
-			byte [] TempBuff = new byte[20];
+			byte [] idBuff = new byte[20];
 			byte [] bytePass = new byte[20];
 			
-			Encoding.GetEncoding(949).GetBytes( id, 0, id.Length, TempBuff, 0 );
+			Encoding.GetEncoding(949).GetBytes( id, 0, id.Length, idBuff, 0 );
 	     	Encoding.GetEncoding(949).GetBytes( imei, 0, imei.Length, bytePass, 0 );
 	     	
 			WriteHeader( bw, pSize, ( ushort )NetworkEventType.UserNick,0 );
@@ -527,7 +527,7 @@ public class Net : MonoBehaviour
 				
 				bwBuff.Write( userIndex );
 				bwBuff.Write( bytePass );
-	     		bwBuff.Write( TempBuff );
+	     		bwBuff.Write( idBuff );
 				bBuff				=	Crypt.Encrypt( bBuff, pSize );
 				bw.Write( bBuff );
 				
@@ -541,7 +541,7 @@ public class Net : MonoBehaviour
 				
 				bw.Write( userIndex );
 	     		bw.Write( bytePass );
-	     		bw.Write( TempBuff );
+	     		bw.Write( idBuff );
 			}
 			
 			SJNetPrc.Instance.SendTCPServer_Buff( pSize + HEADER_PACKET_SIZE );
